@@ -59,7 +59,7 @@ namespace FmView3{
 
 
         public Cls跳能(
-            int a筋跳, int a段跳, int a限回, Enm跳則 a跳則, 
+            int a筋跳, int a段跳, int a限回, Enm跳則 a跳則=Enm跳則.空_彼, 
             int a次筋跳=0, int a次段跳=0, int a次限回=0, Enm跳則 a次跳則=Enm跳則.未,
             int a参筋跳=0, int a参段跳=0, int a参限回=0, Enm跳則 a参跳則=Enm跳則.未){
 

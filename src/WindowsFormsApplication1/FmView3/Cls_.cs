@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace FmView3 {
 	// 基本駒クラス
-	internal class Cls駒基礎 {
+	internal partial class Cls駒基礎 {
 		public Enm駒ID 駒ID { get; private set; }
 		public Enm駒ID 成ID { get; private set; }
 		public string 名称 { get; private set; }
