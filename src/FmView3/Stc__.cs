@@ -140,7 +140,7 @@ namespace FmView3 {
                 a作品.攻方持駒行 = "なし";
             }
             //	受方持駒
-            v = Regex.Match(v行, @",[^+]\+(.*)#");
+            v = Regex.Match(v行, @",[^+]*\+(.*)#");
             if (v.Success) {
                 a作品.受方持駒行 = Regex.Replace(v.Groups[1].Value, @"\s*", "");
             }
@@ -226,7 +226,7 @@ namespace FmView3 {
                         } else if ((v = Regex.Match(a文書[i], Re駒定義行)).Success) {
                             o作品.駒定義行.Add(v.Groups[1].Value);
                         } else if ((v = Regex.Match(a文書[i], Reオプション行)).Success) {
-                            o作品.オプション行.Add(v.Groups[1].Value);
+                            o作品.オプション行.Add(v.Value);
                         }
                     } while (Regex.IsMatch(a文書[i], "／備考終了") == false);
                     continue;
@@ -1263,7 +1263,7 @@ namespace FmView3 {
                         } else if ((m = Regex.Match(a文書[i], Re駒定義行)).Success) {
                             o作品.駒定義行.Add(HttpUtility.HtmlDecode(m.Groups[1].Value));
                         } else if ((m = Regex.Match(a文書[i], Reオプション行)).Success) {
-                            o作品.オプション行.Add(HttpUtility.HtmlDecode(m.Groups[1].Value));
+                            o作品.オプション行.Add(HttpUtility.HtmlDecode(m.Value));
                         }
                     } while (Regex.Replace(a文書[i], @"\s", "") != "</備考>");
                     continue;
@@ -1457,7 +1457,7 @@ namespace FmView3 {
                     if (Regex.IsMatch(a作業行, @"^[n+]")) {
                         a作業行 = a作業行.Substring(2);
                     } else {
-                        string v駒 = a作業行.Substring(0, 1);
+                        string v駒 = Cls作品.元駒面(a作業行.Substring(0, 1));
                         if (v持駒辞書.ContainsKey(v駒)) {
                             --v持駒辞書[v駒];
                         }

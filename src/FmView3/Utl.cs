@@ -22,7 +22,7 @@ namespace FmView3 {
 
         public static string パス区切 { get; } = Path.DirectorySeparatorChar.ToString();
 
-        public static string FMVIEW3_DIR { get; } = AppDomain.CurrentDomain.BaseDirectory;  // プログラムのフォルダ（区切付き）
+        public static string FMVIEW3_DIR { get; } = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + パス区切;  // プログラムのフォルダ（区切付き）
 
         public static string 時刻印 => "# " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
@@ -89,6 +89,13 @@ namespace FmView3 {
 
         // 動く駒が攻方の駒か（手番、彼の駒を動かすか）
         static bool 攻方駒手P(Enm手番 a手番, Enm手相2 a手相2) => (a手番 == Enm手番.攻番) != a手相2.HasFlag(Enm手相2.彼);
+
+        // 盤駒CD変換(Cls指手 a指手) 動く駒の盤駒CD（駒属性の攻受、未設定なら手番と彼から）
+        public static Enm駒CD 盤駒CD変換(Cls指手 a指手) {
+            bool v攻Q = a指手.駒属性.HasFlag(Enm駒属性.攻)
+                || (Not(a指手.駒属性.HasFlag(Enm駒属性.受)) && 攻方駒手P(a指手.手番, a指手.手相2));
+            return v攻Q ? 盤攻駒CD変換(a指手.駒CD) : 盤受駒CD変換(a指手.駒CD);
+        }
 
         public static bool 自駒存在P(Enm駒CD[] a盤面, int a位置, Enm手番 a手番, Enm手相2 a手相2) {
             return 攻方駒手P(a手番, a手相2) ? 攻方P(a盤面[a位置]) : 受方P(a盤面[a位置]);

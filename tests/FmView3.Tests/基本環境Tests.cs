@@ -32,6 +32,7 @@ namespace FmView3.Tests {
             Assert.Equal("問題集", v二回目.入力ファイル名);
             Assert.Equal(200, v二回目.最大作品数);
             Assert.Contains("#?最大作品数 = 多数", File.ReadAllLines(設定ファイル));
+            File.Delete(設定ファイル);
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FmView3.Tests {
     // 試験の中で開く通知箱（MessageBox）を閉じる
     static class 小道具 {

@@ -1,0 +1,48 @@
+using System.Linq;
+using Xunit;
+using static FmView3.Tests.抽出Tests;
+
+namespace FmView3.Tests {
+    public class 規則Tests {
+        [Fact]
+        public void 成って取った駒は元の駒として持駒になる() {
+            Cls作品 v作品 = 抽出(new[] { "ばか詰 28飛,23と11玉+歩#1", "23飛成", "まで1手" })[0];
+            Assert.Equal("23飛成 まで1手", 正指手列(v作品));
+            Assert.Equal("11受玉 23攻龍 | 攻:歩1 | 受:歩1", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void 逆算の作品は戻してから順に指す() {
+            Cls作品 v作品 = 標本抽出("xml-retro.xml")[0];
+            Assert.Equal("協力逆算", v作品.逆算ルール);
+            Assert.Equal(5, v作品.総手数);
+            Assert.Equal("55龍<53 ／ 13飛打 22玉<11 33龍<53 まで1+3手", 正指手列(v作品));
+            Assert.Equal("11受玉 21受飛 53攻龍 | 攻:飛1 | 受:", 局面文字列(v作品, v作品.局面連[2]));
+            Assert.Equal("13攻飛 21受飛 22受玉 33攻龍 | 攻: | 受:", 局面文字列(v作品, v作品.局面連[5]));
+        }
+
+        [Theory]
+        [InlineData("fdb-2works.fdb", "騎", "32龍 11玉 23騎 まで3手", "11受玉 23攻騎 32攻龍 | 攻: | 受:")]
+        [InlineData("fm-simple.fmo", "Ｑ", "13飛 22玉 33Ｑ まで3手", "13攻飛 21受飛 22受玉 33攻Ｑ | 攻: | 受:")]
+        public void 妖精駒はその動きで指す(string aファイル名, string a駒面, string a正指手列, string a最終局面) {
+            Cls作品 v作品 = 標本抽出(aファイル名)[1];
+            Assert.Contains(v作品.駒定義行, x => x.StartsWith(a駒面 + ":"));
+            Assert.Equal(a正指手列, 正指手列(v作品));
+            Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void キルケでは取られた駒が原位置に復活する() {
+            Cls作品 v作品 = 抽出(new[] { "キルケばか詰 58飛,52金19玉#1", "52飛/41金", "まで1手" })[0];
+            Assert.Contains("キルケ", v作品.条件);
+            Assert.Equal("19受玉 41受金 52攻飛 | 攻: | 受:飛1,角2,金3,銀4,桂4,香4,歩18", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void 元位置が決まらない指手は後の矛盾から試し直す() {
+            Cls作品 v作品 = 抽出(new[] { "ばか詰 41金61金+金,19玉#3", "51金 18玉 61金打", "まで3手" })[0];
+            Assert.Equal("51金左 18玉 61金打 まで3手", 正指手列(v作品));
+            Assert.Equal("18受玉 41攻金 51攻金 61攻金 | 攻: | 受:飛2,角2,金1,銀4,桂4,香4,歩18", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+    }
+}
