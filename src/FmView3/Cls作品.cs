@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using static FmView3.Utl;
@@ -20,6 +21,7 @@ internal partial class Cls作品 {
     const int 試行上限 = 100;
 
     readonly string 入力形式;
+    Size 作画サイズ;  // 画面の大きさに合わせた図の最小の大きさ
 
     public string プログラム { get; set; } = "";
     public string タイトル行 { get; set; } = "";
@@ -61,6 +63,7 @@ internal partial class Cls作品 {
     public bool 受方持駒表示切替Q { get; private set; }
     public int 攻成段 => 盤段数 / 3;
     public int 受成段 => 盤段数 - 盤段数 / 3 + 1;
+    public Cls作画仕様 作画仕様 { get; set; } = new Cls作画仕様();
 
     // Cls作品(string a入力形式) 
     public Cls作品(string a入力形式) {
@@ -373,6 +376,22 @@ internal partial class Cls作品 {
             }
         }
         v局面.盤情報 = v盤情報;
+    }
+
+    public Bitmap 開始図取得(Cls基本環境 a基本, Cls従属環境 a従属) => Stc作画.作図(this, 0, a基本, a従属, 作画サイズ);
+
+    // 継続図取得(int a進行) 第a進行手の図（字母・行間はその時の環境による）
+    public Bitmap 継続図取得(int a進行) => Stc作画.作図(this, a進行, Stc主制御.基本環境, Stc主制御.従属環境, 作画サイズ);
+
+    public Bitmap 継続図取得(int a進行, Size a作画サイズ) {
+        作画サイズ = a作画サイズ;
+        return 継続図取得(a進行);
+    }
+
+    // 受方持駒表示切替図取得(...) 受方持駒を「残り全部」と駒の列とで切り替える
+    public Bitmap 受方持駒表示切替図取得(Cls基本環境 a基本, Cls従属環境 a従属, int a進行) {
+        受方持駒表示切替Q = Not(受方持駒表示切替Q);
+        return Stc作画.作図(this, a進行, a基本, a従属, 作画サイズ);
     }
 
     public bool 終了局面P(int a進行) => a進行 >= 局面連.Count;
