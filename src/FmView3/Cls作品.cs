@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using static FmView3.Utl;
 
 namespace FmView3 {
@@ -392,6 +394,122 @@ internal partial class Cls作品 {
     public Bitmap 受方持駒表示切替図取得(Cls基本環境 a基本, Cls従属環境 a従属, int a進行) {
         受方持駒表示切替Q = Not(受方持駒表示切替Q);
         return Stc作画.作図(this, a進行, a基本, a従属, 作画サイズ);
+    }
+
+    // Fmo保存(string aパス) 作品を fm 出力の形で書き足す（ファイルがなければ作る）。各手順は読んだままの指手行で。
+    public void Fmo保存(string aパス) {
+        var v行連 = new List<string>();
+        if (プログラム != "") v行連.Add($"{プログラム} {DateTime.Now:yyyy-MM-dd HH:mm:ss}");
+        if (タイトル行 != "") v行連.Add(タイトル行);
+        v行連.AddRange(オプション行);
+        v行連.Add(ルール条件手数行);
+        v行連.AddRange(駒定義行);
+        v行連.AddRange(図行連(盤面行, 受方持駒行 == "残り全部" ? "" : 受方持駒行, 攻方持駒行 == "" ? "なし" : 攻方持駒行));
+        foreach (Cls手順 v手順 in 手順連) {
+            string v題 = v手順.タイトル ?? "";
+            if (v手順 != 手順連[0]) {
+                if (v題.Contains("［余詰］")) v行連.Add("余詰");
+                else if (v題.Contains("［早詰］")) v行連.Add("早詰");
+                else if (v題.Contains("【中断】")) v行連.Add("最終検索手順");
+            }
+            v行連.AddRange(v手順.生指手連);
+        }
+        Stc入出力.ファイル書込み(aパス, true, v行連);
+    }
+
+    // Xml保存(string aパス) 作品と処理中手順を FM の XML で書く（上書き）。
+    public void Xml保存(string aパス) {
+        Match v手数 = Regex.Match(ルール条件手数行, @"\s*(\d+(?:\+\d+)?)\s*手(?!.*\d\s*手)");
+        string[] v題 = タイトル行.Split(new[] { '/' }, 4);
+        string[] v題札 = { "作者", "作品名", "発表場所", "発表年月" };
+        var v行連 = new List<string> { $"<?xml version=\"1.0\" encoding=\"{Encoding.Default.WebName}\"?>", "<詰将棋>" };
+        for (int i = 0; i < v題.Length; i++) {
+            if (v題[i] != "") v行連.Add($"  <{v題札[i]}>{HttpUtility.HtmlEncode(v題[i])}</{v題札[i]}>");
+        }
+        v行連.Add($"  <ルール>{HttpUtility.HtmlEncode(ルール条件手数行.Remove(v手数.Index, v手数.Length).Trim())}</ルール>");
+        if (v手数.Success) v行連.Add($"  <総手数>{v手数.Groups[1].Value}</総手数>");
+        v行連.Add($"  <盤サイズ>{盤筋数}</盤サイズ>");
+        v行連.Add("  <備考>");
+        v行連.AddRange(駒定義行.Select(HttpUtility.HtmlEncode));
+        v行連.Add("  </備考>");
+        v行連.AddRange(Xml局面行連(局面連[0], "", ""));
+        int v逆算数 = 処理中手順.逆算手数, v正算数 = 0, v逆算番 = 0;
+        for (int i = 1; i < 局面連.Count; i++) {
+            Cls指手 v指手 = 指手連[i];
+            if (v指手.手番 == Enm手番.逆正) continue;
+            int v番 = (v指手.指手種 == Enm指手種.逆算) ? ++v逆算番 - v逆算数 : ++v正算数;
+            v行連.AddRange(Xml局面行連(局面連[i], $"    <手数>{v番}</手数>", $"    <指手>{HttpUtility.HtmlEncode(v指手.生指手)}</指手>"));
+        }
+        v行連.Add("</詰将棋>");
+        Stc入出力.ファイル書込み(aパス, false, v行連);
+    }
+
+    // Xml局面行連(Cls局面 a局面, ...) 一つの局面の <局面> 要素（中立駒は攻方配置と回転で）
+    List<string> Xml局面行連(Cls局面 a局面, params string[] a指手行連) {
+        var v配置 = new Dictionary<string, StringBuilder> { { "攻方配置", new StringBuilder() }, { "受方配置", new StringBuilder() }, { "特殊配置", new StringBuilder() }, { "回転", new StringBuilder() } };
+        for (int v位置 = 0; v位置 < a局面.盤面.Length; v位置++) {
+            if (a局面.盤面[v位置] == Enm駒CD.空) continue;
+            Cls駒適用 v駒 = 駒適用辞書[a局面.盤面[v位置]];
+            char v頭 = v駒.盤駒面[0];
+            string v札 = (v頭 == 'v' || v頭 == '~') ? "受方配置" : v駒.駒属性.HasFlag(Enm駒属性.特) ? "特殊配置" : "攻方配置";
+            v配置[v札].Append($"{v位置}{v駒.盤駒面.Substring(1)}");
+            if (v頭 == 'n' || v頭 == '+') v配置["回転"].Append(v位置);
+        }
+        var o行連 = new List<string> { "  <局面>" };
+        o行連.AddRange(a指手行連.Where(x => x != ""));
+        o行連.AddRange(v配置.Where(x => x.Value.Length > 0).Select(x => $"    <{x.Key}>{x.Value}</{x.Key}>"));
+        o行連.Add($"    <攻方持駒>{Stc作画.持駒文(this, a局面.攻方持駒, "")}</攻方持駒>");
+        o行連.Add($"    <受方持駒>{(受方持駒計算Q ? "" : Stc作画.持駒文(this, a局面.受方持駒, ""))}</受方持駒>");
+        o行連.Add("  </局面>");
+        return o行連;
+    }
+
+    // 受方持駒計算Q 受方持駒を残りの駒全部として求めているか
+    bool 受方持駒計算Q => 標準駒組Q && (受方持駒行 == "" || 受方持駒行 == "残り全部");
+
+    // Txt保存(int a進行, string aパス) 第a進行手の局面を、開き直せる文字の図で書く（上書き）。
+    public void Txt保存(int a進行, string aパス) {
+        var v行連 = new List<string>();
+        if (処理中手順.タイトル != "") v行連.Add(処理中手順.タイトル);
+        v行連.Add(ルール条件手数行);
+        v行連.AddRange(局面図行連(a進行));
+        v行連.Add(Stc作画.指手文(this, a進行));
+        Stc入出力.ファイル書込み(aパス, false, v行連);
+    }
+
+    // Fmi保存(int a進行, string aパス) 第a進行手の局面を、残りの手数の fm 入力として書く（受方の手番なら受先）。
+    public void Fmi保存(int a進行, string aパス) {
+        int v残手数 = 指定手数 - 指手連[a進行].表示進行;
+        string vルール = Regex.Replace(ルール条件手数行.Replace("受先", ""), @"(?<![\d+])\d+(?=(\+\d+)?\s*手(?!.*\d\s*手))", v残手数.ToString());
+        if (途中手番(a進行 + 1, 指手連[a進行], Enm指手種.通常) == Enm手番.受番) vルール = "受先" + vルール;
+        var v行連 = new List<string>();
+        if (処理中手順.タイトル != "") v行連.Add(処理中手順.タイトル);
+        v行連.AddRange(オプション行);
+        v行連.Add(vルール);
+        v行連.AddRange(局面図行連(a進行));
+        Stc入出力.ファイル書込み(aパス, false, v行連);
+    }
+
+    // 局面図行連(int a進行) 駒定義行と第a進行手の局面の図
+    List<string> 局面図行連(int a進行) {
+        Cls局面 v局面 = 局面連[a進行];
+        var v盤面行 = Enumerable.Range(1, 盤段数).Select(v段 => string.Concat(Enumerable.Range(1, 盤筋数).Reverse().Select(v筋 => v筋 * 10 + v段)
+            .Select(x => x == v局面.影位置 ? " ■" : 駒適用辞書[v局面.盤面[x]].盤駒面)));
+        string v受方持駒 = (受方持駒行 == "" && v局面.受方持駒.Count == 0) ? "" : Stc作画.持駒文(this, v局面.受方持駒, "");
+        return 駒定義行.Concat(図行連(v盤面行, v受方持駒, Stc作画.持駒文(this, v局面.攻方持駒, ""))).ToList();
+    }
+
+    // 図行連(...) 受方持駒、筋の数字、枠、盤面の行、枠、攻方持駒
+    List<string> 図行連(IEnumerable<string> a盤面行, string a受方持駒, string a攻方持駒) {
+        var o行連 = new List<string>();
+        if (a受方持駒 != "") o行連.Add("受方持駒：" + a受方持駒);
+        o行連.Add("  " + string.Join(" ", Enumerable.Range(1, 盤筋数).Reverse().Select(x => "０１２３４５６７８９"[x])));
+        string v枠 = "+" + string.Concat(Enumerable.Repeat("---", 盤筋数)) + "+";
+        o行連.Add(v枠);
+        o行連.AddRange(a盤面行.Select((x, i) => $"|{x}|{"一二三四五六七八九"[i]}"));
+        o行連.Add(v枠);
+        o行連.Add("攻方持駒：" + a攻方持駒);
+        return o行連;
     }
 
     public bool 終了局面P(int a進行) => a進行 >= 局面連.Count;
