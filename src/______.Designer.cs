@@ -33,7 +33,7 @@ namespace FmView3 {
             this.表示速度値.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.表示速度値.Increment = new decimal(new int[] { 100, 0, 0, 0 });
             this.表示速度値.Location = new System.Drawing.Point(161, 16);
-            this.表示速度値.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.表示速度値.Maximum = new decimal(new int[] { 60000, 0, 0, 0 });
             this.表示速度値.Minimum = new decimal(new int[] { 100, 0, 0, 0 });
             this.表示速度値.Name = "表示速度値";
             this.表示速度値.Size = new System.Drawing.Size(84, 23);

@@ -56,10 +56,10 @@ namespace FmView3 {
         }
 
         private void 取消釦_Click(object sender, EventArgs e) {
-            Stc主制御.基本環境.字母設定(退避駒面字母, "");
-            Stc主制御.基本環境.字母設定(退避王格字母, "");
-            Stc主制御.基本環境.字母設定(退避語文字母, "");
-            Stc主制御.基本環境.字母設定(退避筋段字母, "");
+            Stc主制御.基本環境.字母設定(退避駒面字母, "駒面字母");
+            Stc主制御.基本環境.字母設定(退避王格字母, "王格字母");
+            Stc主制御.基本環境.字母設定(退避語文字母, "語文字母");
+            Stc主制御.基本環境.字母設定(退避筋段字母, "筋段字母");
             if (字母変更Q) {
                 Stc主制御.従属環境 = new Cls従属環境(Stc主制御.基本環境);
                 字母変更(this, new EventArgs());
@@ -69,16 +69,16 @@ namespace FmView3 {
 
         private void 適用釦_Click(object sender, EventArgs e) {
             Font f = Cls基本環境.字母生成("{" + 駒面字母文字列.Text + "}");
-            Boolean bb = Stc主制御.基本環境.字母設定(f, "");
+            Boolean bb = Stc主制御.基本環境.字母設定(f, "駒面字母");
 
             f = Cls基本環境.字母生成("{" + 王格字母文字列.Text + "}");
-            Boolean bbb = Stc主制御.基本環境.字母設定(f, "");
+            Boolean bbb = Stc主制御.基本環境.字母設定(f, "王格字母");
 
             f = Cls基本環境.字母生成("{" + 語文字母文字列.Text + "}");
-            Boolean bbbb = Stc主制御.基本環境.字母設定(f, "");
+            Boolean bbbb = Stc主制御.基本環境.字母設定(f, "語文字母");
 
             f = Cls基本環境.字母生成("{" + 筋段字母文字列.Text + "}");
-            Boolean bbbbb = Stc主制御.基本環境.字母設定(f, "");
+            Boolean bbbbb = Stc主制御.基本環境.字母設定(f, "筋段字母");
             if (bb || bbb || bbbb || bbbbb) {
                 Stc主制御.従属環境 = new Cls従属環境(Stc主制御.基本環境);
                 字母変更(this, new EventArgs());

@@ -652,7 +652,7 @@ namespace FmView3 {
     }
 
     private void 字母変更_Apply(object sender, EventArgs e) {
-      描画(Stc主制御.表示中手順番号);
+      描画(Stc主制御.表示中進行);
     }
 
     private void 作品なし描画準備() {
@@ -722,7 +722,7 @@ namespace FmView3 {
     private void 描画(int? a指進=null) {
 
       Bitmap 表示図;
-      if(a指進==null){
+      if(a指進==null || a指進==0){  // 0 は開始図（進表示図取得(0) は一手進める）
         表示図=Stc主制御.開始図取得();
       } else {
         表示図=Stc主制御.進表示図取得((int)a指進, false);
