@@ -130,11 +130,11 @@ internal partial class Cls作品 {
         List<string> v語連 = 指手語分割(処理中手順.生指手連);
         int v区切 = v語連.IndexOf("／");
         bool vFmza逆算Q = v語連.Take(Math.Max(v区切, 0)).All(x => 全一致P(x, Cls指手.ReFmza逆算棋譜));
-        var v形式連 = 条件.Contains("ボカスカ") ? ボカスカ形式連 : 条件.Contains("衝立") ? 衝立形式連 : 通常形式連;
+        var (v形式連, v混合) = 条件.Contains("ボカスカ") ? (ボカスカ形式連, Enm棋譜形式.ボカスカ混合)
+            : 条件.Contains("衝立") ? (衝立形式連, Enm棋譜形式.衝立混合) : (通常形式連, Enm棋譜形式.FM混合);
         var v判定語連 = v語連.Skip(v区切 + 1).Where(x => Not(Regex.IsMatch(x, "^(まで|迄|中断)"))).ToList();
         var v一致 = v形式連.FirstOrDefault(f => v判定語連.All(x => 全一致P(x, f.正規表現)));
-        処理中手順.棋譜形式 = v一致.正規表現 != null ? v一致.形式
-            : 条件.Contains("ボカスカ") ? Enm棋譜形式.ボカスカ混合 : 条件.Contains("衝立") ? Enm棋譜形式.衝立混合 : Enm棋譜形式.FM混合;
+        処理中手順.棋譜形式 = v一致.正規表現 != null ? v一致.形式 : v混合;
         if (処理中手順.棋譜形式 == Enm棋譜形式.FM && 入力形式 == "柿木") 処理中手順.棋譜形式 = Enm棋譜形式.柿木;
 
         Cls異常指手.指手分岐連.Clear();
@@ -169,7 +169,7 @@ internal partial class Cls作品 {
                 if (aFmza逆算Q) v指手.Fmza逆算解析(v語, v前指手, this); else v指手.伝統逆算解析(v語, v前指手, this);
             } else {
                 Enm棋譜形式 v形式 = 処理中手順.棋譜形式;
-                if (v形式 == Enm棋譜形式.FM混合 || v形式 == Enm棋譜形式.ボカスカ混合 || v形式 == Enm棋譜形式.衝立混合) {
+                if (v形式 == Enm棋譜形式.FM混合 || v形式 == Enm棋譜形式.ボカスカ混合 || v形式 == Enm棋譜形式.衝立混合) {  // 一手ずつ形式を選ぶ
                     var v一致 = a形式連.FirstOrDefault(f => 全一致P(v語, f.正規表現));
                     v形式 = v一致.正規表現 != null ? v一致.形式 : a形式連[0].形式;
                 }
