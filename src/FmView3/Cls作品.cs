@@ -305,17 +305,21 @@ internal partial class Cls作品 {
                 v盤面[a指手.持位置] = Enm駒CD.空;
             }
 
-        } else if (a指手.指手種 == Enm指手種.ボカスカ) {
+        } else if (a指手.指手種 == Enm指手種.ボカスカ) {  // 幾つもの駒が一度に動く：みな持ち上げてから置く
+            var v動駒連 = new List<Enm駒CD>();
             for (int k = 0; k < a指手.駒CD連.Count; k++) {
-                Enm駒CD v駒 = a指手.駒属性連[k].HasFlag(Enm駒属性.受) ? Utl.盤受駒CD変換(a指手.駒CD連[k]) : Utl.盤攻駒CD変換(a指手.駒CD連[k]);
                 if (a指手.元位置連[k] == -1) {
                     持駒減算(v持駒, a指手.駒CD連[k]);
+                    v動駒連.Add(a指手.駒属性連[k].HasFlag(Enm駒属性.受) ? Utl.盤受駒CD変換(a指手.駒CD連[k]) : Utl.盤攻駒CD変換(a指手.駒CD連[k]));
                 } else {
+                    Enm駒CD v駒 = v盤面[a指手.元位置連[k]];
                     v盤面[a指手.元位置連[k]] = Enm駒CD.空;
-                    if (Utl.駒存在P(v盤面[a指手.先位置連[k]]) && v盤面[a指手.先位置連[k]] != v駒) 持駒加算(v持駒, v盤面[a指手.先位置連[k]]);
-                    if (a指手.手相連[k].HasFlag(Enm手相.成)) v駒 = 駒適用辞書[v駒].盤成CD;
+                    v動駒連.Add(a指手.手相連[k].HasFlag(Enm手相.成) ? 駒適用辞書[v駒].盤成CD : v駒);
                 }
-                v盤面[a指手.先位置連[k]] = v駒;
+            }
+            for (int k = 0; k < v動駒連.Count; k++) {
+                if (Utl.駒存在P(v盤面[a指手.先位置連[k]])) 持駒加算(v持駒, v盤面[a指手.先位置連[k]]);
+                v盤面[a指手.先位置連[k]] = v動駒連[k];
             }
 
         } else if (a指手.元位置 == -1 && Not(a指手.手相.HasFlag(Enm手相.居))) {  // 打
