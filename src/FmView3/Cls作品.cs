@@ -278,6 +278,13 @@ internal partial class Cls作品 {
         if (--a持駒[a駒CD] <= 0) a持駒.Remove(a駒CD);
     }
 
+    // 動後CD(Enm駒CD a盤駒CD, Enm手相 a手相) 動いた駒の盤駒CD：成れば成駒、動くたびに変わる駒（京都）は裏の駒
+    Enm駒CD 動後CD(Enm駒CD a盤駒CD, Enm手相 a手相) {
+        Cls駒適用 v駒 = 駒適用辞書[a盤駒CD];
+        bool v変Q = v駒.駒属性.HasFlag(Enm駒属性.変) && v駒.盤成CD != Enm駒CD.未;
+        return (a手相.HasFlag(Enm手相.成) || v変Q) ? v駒.盤成CD : a盤駒CD;
+    }
+
     static Enm駒CD 同側CD(Enm駒CD a盤駒CD, Enm駒CD a駒CD) => Utl.受方P(a盤駒CD) ? Utl.盤受駒CD変換(a駒CD) : Utl.盤攻駒CD変換(a駒CD);
 
     // 指手適用(Cls局面 a前局面, Cls指手 a指手) 指手を指した後の局面
@@ -314,7 +321,7 @@ internal partial class Cls作品 {
                 } else {
                     Enm駒CD v駒 = v盤面[a指手.元位置連[k]];
                     v盤面[a指手.元位置連[k]] = Enm駒CD.空;
-                    v動駒連.Add(a指手.手相連[k].HasFlag(Enm手相.成) ? 駒適用辞書[v駒].盤成CD : v駒);
+                    v動駒連.Add(動後CD(v駒, a指手.手相連[k]));
                 }
             }
             for (int k = 0; k < v動駒連.Count; k++) {
@@ -336,7 +343,7 @@ internal partial class Cls作品 {
             Enm駒CD v取駒 = v取位置 == v元位置 ? Enm駒CD.空 : v盤面[v取位置];
             v盤面[v元位置] = Enm駒CD.空;
             v盤面[v取位置] = Enm駒CD.空;
-            if (a指手.手相.HasFlag(Enm手相.成)) v駒 = 駒適用辞書[v駒].盤成CD;
+            v駒 = 動後CD(v駒, a指手.手相);
             if (a指手.手相2.HasFlag(Enm手相2.転)) v駒 = Utl.盤攻受CD変換(v駒);
             if (a指手.変CD != 0) v駒 = 同側CD(v駒, a指手.変CD);
             bool v動駒復活Q = (a指手.手相4 & Enm手相4.AC_RF) != 0 && a指手.復位置 != 0;  // アンチキルケ・ライフル
