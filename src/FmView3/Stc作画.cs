@@ -95,10 +95,10 @@ internal static class Stc作画 {
         int w = a従属.枡巾, h = a従属.枡高;
         int v格子上 = s.盤面上 + a従属.筋段字高;
         var v中央 = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
-        g.FillRectangle(new SolidBrush(a基本.盤面色), s.盤面左, v格子上, s.盤面右 - s.盤面左, a作品.盤段数 * h);
+        using (var v盤面筆 = new SolidBrush(a基本.盤面色)) g.FillRectangle(v盤面筆, s.盤面左, v格子上, s.盤面右 - s.盤面左, a作品.盤段数 * h);
         for (int i = 0; i <= a作品.盤筋数; i++) g.DrawLine(Pens.Black, s.盤面左 + i * w, v格子上, s.盤面左 + i * w, v格子上 + a作品.盤段数 * h);
         for (int i = 0; i <= a作品.盤段数; i++) g.DrawLine(Pens.Black, s.盤面左, v格子上 + i * h, s.盤面右, v格子上 + i * h);
-        g.DrawRectangle(new Pen(Color.Black, 2), s.盤面左, v格子上, s.盤面右 - s.盤面左, a作品.盤段数 * h);
+        using (var v枠筆 = new Pen(Color.Black, 2)) g.DrawRectangle(v枠筆, s.盤面左, v格子上, s.盤面右 - s.盤面左, a作品.盤段数 * h);
         for (int v筋 = 1; v筋 <= a作品.盤筋数; v筋++)
             g.DrawString(v筋.ToString(), a基本.筋段字母, Brushes.Black, new RectangleF(枡左(s, a作品, v筋, w), s.盤面上, w, a従属.筋段字高), v中央);
         for (int v段 = 1; v段 <= a作品.盤段数; v段++)
