@@ -476,7 +476,7 @@ internal partial class Cls作品 {
     }
 
     // 受方持駒計算Q 受方持駒を残りの駒全部として求めているか
-    bool 受方持駒計算Q => 標準駒組Q && (受方持駒行 == "" || 受方持駒行 == "残り全部");
+    internal bool 受方持駒計算Q => 標準駒組Q && (受方持駒行 == "" || 受方持駒行 == "残り全部");
 
     // Txt保存(int a進行, string aパス) 第a進行手の局面を、開き直せる文字の図で書く（上書き）。
     public void Txt保存(int a進行, string aパス) {
@@ -517,7 +517,7 @@ internal partial class Cls作品 {
         o行連.Add("  " + string.Join(" ", Enumerable.Range(1, 盤筋数).Reverse().Select(x => "０１２３４５６７８９"[x])));
         string v枠 = "+" + string.Concat(Enumerable.Repeat("---", 盤筋数)) + "+";
         o行連.Add(v枠);
-        o行連.AddRange(a盤面行.Select((x, i) => $"|{x}|{"一二三四五六七八九"[i]}"));
+        o行連.AddRange(a盤面行.Select((x, i) => $"|{x}|{Stc作画.漢数字[i]}"));
         o行連.Add(v枠);
         o行連.Add("攻方持駒：" + a攻方持駒);
         return o行連;

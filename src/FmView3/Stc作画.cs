@@ -19,7 +19,7 @@ internal class Cls作画仕様 {
 
 // Stc作画 作品の局面を図にする（上から、タイトル、ルール、受方持駒、筋、盤、攻方持駒、駒定義、指手）
 internal static class Stc作画 {
-    const string 漢数字 = "一二三四五六七八九";
+    internal const string 漢数字 = "一二三四五六七八九";
 
     // 作図(Cls作品 a作品, int a進行, ...) 第a進行手の局面の図
     public static Bitmap 作図(Cls作品 a作品, int a進行, Cls基本環境 a基本, Cls従属環境 a従属, Size a作画サイズ) {
@@ -62,7 +62,7 @@ internal static class Stc作画 {
     // 文連生成(Cls作品 a作品, int a進行) タイトル、ルール、受方持駒、攻方持駒、駒定義…、指手の文
     static List<string> 文連生成(Cls作品 a作品, int a進行) {
         Cls局面 v局面 = (a進行 < a作品.局面連.Count) ? a作品.局面連[a進行] : new Cls局面();
-        bool v残り全部Q = a作品.標準駒組Q && (a作品.受方持駒行 == "" || a作品.受方持駒行 == "残り全部") && Utl.Not(a作品.受方持駒表示切替Q);
+        bool v残り全部Q = a作品.受方持駒計算Q && Utl.Not(a作品.受方持駒表示切替Q);
         var o文連 = new List<string> {
             a作品.処理中手順.タイトル ?? "", a作品.ルール条件手数行,
             "受方持駒　" + (v残り全部Q ? "残り全部" : 持駒文(a作品, v局面.受方持駒)), "攻方持駒　" + 持駒文(a作品, v局面.攻方持駒) };
