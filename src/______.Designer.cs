@@ -83,6 +83,7 @@ namespace FmView3 {
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "表示速度設定";
             this.TopMost = true;
             ((System.ComponentModel.ISupportInitialize)(this.表示速度値)).EndInit();

@@ -21,12 +21,12 @@ namespace FmView3 {
 
         private void OK釦_Click(object sender, EventArgs e) {
             Stc主制御.表示速度 = (int)this.表示速度値.Value;
-            this.Hide();
+            this.Close();
         }
 
         private void 取消釦_Click(object sender, EventArgs e) {
             Stc主制御.表示速度 = this.退避表示速度;
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -52,7 +52,7 @@ namespace FmView3 {
 
         private void OK釦_Click(object sender, EventArgs e) {
             適用釦_Click(sender, e);
-            this.Hide();
+            this.Close();
         }
 
         private void 取消釦_Click(object sender, EventArgs e) {
@@ -64,7 +64,7 @@ namespace FmView3 {
                 Stc主制御.従属環境 = new Cls従属環境(Stc主制御.基本環境);
                 字母変更(this, new EventArgs());
             }
-            this.Hide();
+            this.Close();
         }
 
         private void 適用釦_Click(object sender, EventArgs e) {
@@ -380,6 +380,7 @@ namespace FmView3 {
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "フォント設定";
             this.TopMost = true;
             this.表枠.ResumeLayout(false);

@@ -125,12 +125,8 @@ namespace FmView3 {
       跳先指定小窓.跳先指定+=new 跳先指定EventHandler(this.跳先指定_Done);
       跳先指定小窓.Hide();
 
-      総括字母小窓.Show();
       総括字母小窓.字母変更+=字母変更_Apply;
-      総括字母小窓.Hide();
 
-      表示速度小窓.Show();
-      表示速度小窓.Hide();
 
 
     }
