@@ -140,7 +140,7 @@ namespace FmView3 {
                 a作品.攻方持駒行 = "なし";
             }
             //	受方持駒
-            v = Regex.Match(v行, @",[^+]*\+(.*)#");
+            v = Regex.Match(v行, @",[^+]*\+([^#]*)#");
             if (v.Success) {
                 a作品.受方持駒行 = Regex.Replace(v.Groups[1].Value, @"\s*", "");
             }
@@ -302,6 +302,7 @@ namespace FmView3 {
             if (o作品.条件.Contains("京都")) {
                 Cls駒基礎.京都将棋対応(o作品.駒基礎辞書);
             }
+            Efp駒定義変換(o作品);
             駒王駒定義変換(o作品);
             駒入駒定義変換(o作品);
 
@@ -1307,7 +1308,7 @@ namespace FmView3 {
             }
 
             //	盤面初期化
-            o作品.盤面行 = 空盤面行作成();
+            o作品.盤面行 = 空盤面行作成(o作品.盤筋数, o作品.盤段数);
 
             //	局面作成
             List<string> v局面連 = 局面作成(a文書, o作品, ref i);
@@ -1315,6 +1316,7 @@ namespace FmView3 {
                 return null;
             //	初期局面を局面連に格納
             o作品.手順局面行.Add(v局面連);
+            Efp駒定義変換(o作品);
             //	各駒の性質を設定
             Cls駒基礎.駒基礎辞書拡張(o作品);
 
@@ -1344,7 +1346,7 @@ namespace FmView3 {
                     i = v開始位置;
                     Cls作品 v別作品 = new Cls作品("XML");
                     v別作品.盤筋数 = o作品.盤筋数;
-                    v別作品.盤面行 = 空盤面行作成();
+                    v別作品.盤面行 = 空盤面行作成(o作品.盤筋数, o作品.盤段数);
                     v局面連 = 局面作成(a文書, v別作品, ref i);
                     if (v局面連 == null) {
                         return null;
@@ -1729,6 +1731,7 @@ namespace FmView3 {
             for (int i = v最終ヘッダー行 + 1; i < a文書.Count; ++i) {
                 if (a文書[i].文類 == Enm文類.盤面) {
                     盤面切出し(a文書, o作品, ref i);
+                    o作品.盤面行 = o作品.盤面行.ConvertAll(x => x.Replace('竜', '龍'));
                     if (o作品.攻方持駒行 == "") {
                         i = v最終盤面行;
                     }
@@ -1743,7 +1746,7 @@ namespace FmView3 {
             return o作品;
         }
         static string 柿木持駒編集(string a持駒) {
-            string v行 = Regex.Replace(a持駒, @"\s", "").Replace('十', '1');
+            string v行 = Regex.Replace(Regex.Replace(a持駒, @"\s", ""), "十(?![一二三四五六七八九])", "10").Replace('十', '1');
             for (; ; ) {
                 Match m = Regex.Match(v行, "[〇一二三四五六七八九]");
                 if (m.Success == false) {
@@ -1761,7 +1764,7 @@ namespace FmView3 {
                     if (w手[0] != '同') {
                         w手 = string.Format("{0}{1}{2}", Utl.全2数(w手[0]), Utl.漢2数(w手[1]), w手.Substring(2));
                     }
-                    a手順行.Add(w手);
+                    a手順行.Add(Regex.Replace(w手.Replace('竜', '龍'), "成([銀桂香])", m => "全圭杏"["銀桂香".IndexOf(m.Groups[1].Value)].ToString()));
                 } else if (a文書[i].文類 == Enm文類.手了 && Regex.IsMatch(a文書[i].工文, "^\\d+\\s詰") == false) { //   詰みあり 49手
                     a手順行.Add(a文書[i].工文);
                     break;

@@ -52,6 +52,39 @@ namespace FmView3.Tests {
         }
 
         [Fact]
+        public void XMLは盤サイズの盤で読む() {
+            Cls作品 v作品 = 標本抽出("xml-5x5.xml")[0];
+            Assert.Equal(5, v作品.盤筋数);
+            Assert.Equal("13攻飛 22受玉 23攻金 55攻歩 | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Theory]
+        [InlineData("xml-option.xml", "13飛 22玉 33Ｑ まで3手", "13攻飛 21受飛 22受玉 33攻Ｑ | 攻: | 受:")]
+        [InlineData("fdb-option.fdb", "21Ｘ まで1手", "11受玉 21攻Ｘ | 攻: | 受:")]
+        public void 備考のオプション行で定義した駒を指す(string aファイル名, string a正指手列, string a最終局面) {
+            Cls作品 v作品 = 標本抽出(aファイル名).Single();
+            Assert.Equal(a正指手列, 正指手列(v作品));
+            Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void FM簡易の二重シャープでも受方持駒を読む() {
+            var v作品連 = 抽出(new[] { "ばか詰 53飛+金,11玉21桂+歩##3", "13飛成 12歩打 22金打", "まで3手" });
+            Assert.Equal("歩", v作品連.Single().受方持駒行);
+            Assert.Equal("11受玉 12受歩 13攻龍 21受桂 22攻金 | 攻: | 受:", 局面文字列(v作品連[0], v作品連[0].局面連.Last()));
+        }
+
+        [Theory]
+        [InlineData("kifu-ryu.kif", "31龍 まで1手", "11受玉 31攻龍 | 攻:金1 | 受:飛1,角2,金3,銀4,桂4,香4,歩18")]
+        [InlineData("kifu-narigin.kif", "22全 まで1手", "11受玉 22攻全 34攻龍 | 攻: | 受:飛1,角2,金4,銀3,桂4,香4,歩18")]
+        [InlineData("kifu-kanji-hand.kif", "52金 まで1手", "51受玉 52攻金 53攻歩 | 攻:金1 | 受:歩10,香2")]
+        public void 柿木の竜と成銀と漢数字の十を読む(string aファイル名, string a正指手列, string a最終局面) {
+            Cls作品 v作品 = 標本抽出(aファイル名).Single();
+            Assert.Equal(a正指手列, 正指手列(v作品));
+            Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
         public void 作品のない文書からは何も抽出しない() {
             Assert.Empty(抽出(new[] { "これは棋譜ではありません", "23飛成 31玉" }));
         }
