@@ -278,11 +278,11 @@ internal partial class Cls作品 {
         if (--a持駒[a駒CD] <= 0) a持駒.Remove(a駒CD);
     }
 
-    // 動後CD(Enm駒CD a盤駒CD, Enm手相 a手相) 動いた駒の盤駒CD：成れば成駒、動くたびに変わる駒（京都）は裏の駒
+    // 動後CD(Enm駒CD a盤駒CD, Enm手相 a手相) 動いた駒の盤駒CD：成れば成駒、動くたびに変わる駒（京都）は裏の駒（成駒・裏の駒がなければそのまま）
     Enm駒CD 動後CD(Enm駒CD a盤駒CD, Enm手相 a手相) {
         Cls駒適用 v駒 = 駒適用辞書[a盤駒CD];
-        bool v変Q = v駒.駒属性.HasFlag(Enm駒属性.変) && v駒.盤成CD != Enm駒CD.未;
-        return (a手相.HasFlag(Enm手相.成) || v変Q) ? v駒.盤成CD : a盤駒CD;
+        bool v裏Q = v駒.盤成CD != Enm駒CD.未 && 駒適用辞書.ContainsKey(v駒.盤成CD);  // 成駒・裏の駒がある
+        return v裏Q && (a手相.HasFlag(Enm手相.成) || v駒.駒属性.HasFlag(Enm駒属性.変)) ? v駒.盤成CD : a盤駒CD;
     }
 
     static Enm駒CD 同側CD(Enm駒CD a盤駒CD, Enm駒CD a駒CD) => Utl.受方P(a盤駒CD) ? Utl.盤受駒CD変換(a駒CD) : Utl.盤攻駒CD変換(a駒CD);
@@ -294,6 +294,8 @@ internal partial class Cls作品 {
         var v受方持駒 = new Dictionary<Enm駒CD, int>(a前局面.受方持駒);
         var v持駒 = a指手.手番 == Enm手番.受番 ? v受方持駒 : v攻方持駒;
         int v影位置 = a指手.影位置 != 0 ? a指手.影位置 : a前局面.影位置;
+        Enm駒CD v影駒 = v盤面[a前局面.影位置];  // Imitator は指手と同時に動く：持ち上げて、指した後に影位置へ置く
+        v盤面[a前局面.影位置] = Enm駒CD.空;
 
         if (a指手.手番 == Enm手番.逆正 || a指手.チョンボQ) {
             // 盤面は変わらない
@@ -330,7 +332,8 @@ internal partial class Cls作品 {
             }
 
         } else if (a指手.元位置 == -1 && Not(a指手.手相.HasFlag(Enm手相.居))) {  // 打
-            持駒減算(v持駒, a指手.駒CD);
+            bool v裏面Q = 条件.Contains("京都") && Not(v持駒.ContainsKey(a指手.駒CD));  // 京都の持駒はどちらの面でも打てる
+            持駒減算(v持駒, v裏面Q ? 駒適用辞書[a指手.駒CD].盤成CD : a指手.駒CD);
             v盤面[a指手.先位置] = Utl.盤駒CD変換(a指手);
 
         } else if (a指手.手相2.HasFlag(Enm手相2.換)) {  // 入替え
@@ -348,6 +351,7 @@ internal partial class Cls作品 {
             if (a指手.変CD != 0) v駒 = 同側CD(v駒, a指手.変CD);
             bool v動駒復活Q = (a指手.手相4 & Enm手相4.AC_RF) != 0 && a指手.復位置 != 0;  // アンチキルケ・ライフル
             bool v取駒復活Q = (a指手.手相4 & Enm手相4.CC_CX) != 0 && a指手.復位置 != 0;  // キルケ・PWC
+            if (v動駒復活Q) v駒 = 同側CD(v駒, a指手.復CD);  // 棋譜の駒で復活する
             v盤面[v動駒復活Q ? a指手.復位置 : a指手.先位置] = v駒;
             if (Utl.駒存在P(v取駒)) {
                 if (v取駒復活Q) v盤面[a指手.復位置] = 同側CD(v取駒, a指手.復CD);
@@ -355,6 +359,7 @@ internal partial class Cls作品 {
             }
             if (a指手.RP位置 != 0) v盤面[a指手.RP位置] = a指手.RPCD;
         }
+        if (v影位置 != 0) v盤面[v影位置] = v影駒;
         return new Cls局面(a指手.進行, a指手.手番, v盤面, v攻方持駒, v受方持駒, v影位置);
     }
 

@@ -90,9 +90,9 @@ namespace FmView3 {
         // 動く駒が攻方の駒か（手番、彼の駒を動かすか）
         static bool 攻方駒手P(Enm手番 a手番, Enm手相2 a手相2) => (a手番 == Enm手番.攻番) != a手相2.HasFlag(Enm手相2.彼);
 
-        // 盤駒CD変換(Cls指手 a指手) 動く駒の盤駒CD（駒属性の攻受、未設定なら手番と彼から）
+        // 盤駒CD変換(Cls指手 a指手) 動く駒の盤駒CD（駒属性の攻受、未設定なら手番と彼から。中立駒は誰が動かしても盤にある攻方の盤駒CD）
         public static Enm駒CD 盤駒CD変換(Cls指手 a指手) {
-            bool v攻Q = a指手.駒属性.HasFlag(Enm駒属性.攻)
+            bool v攻Q = a指手.駒属性.HasFlag(Enm駒属性.攻) || a指手.駒属性.HasFlag(Enm駒属性.中)
                 || (Not(a指手.駒属性.HasFlag(Enm駒属性.受)) && 攻方駒手P(a指手.手番, a指手.手相2));
             return v攻Q ? 盤攻駒CD変換(a指手.駒CD) : 盤受駒CD変換(a指手.駒CD);
         }

@@ -2933,7 +2933,7 @@ namespace FmView3 {
 
             List<int> v候補連 = new();
             foreach (int v位置 in v位置連) {
-                Enm駒CD v動CD = v盤駒CD;
+                Enm駒CD v動CD = 駒属性.HasFlag(Enm駒属性.受) ? Utl.盤受駒CD変換(v盤駒CD) : v盤駒CD;  //中立駒は動かす側の向きで動く
                 int v隣位置 = v位置 + v隣差;
                 if (v隣位置 % 10 >= 1 && v隣位置 % 10 <= a作品.盤段数) {
                     Enm駒CD v隣CD = v前盤面[v隣位置];

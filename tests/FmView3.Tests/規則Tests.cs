@@ -39,6 +39,47 @@ namespace FmView3.Tests {
         }
 
         [Fact]
+        public void アンチキルケでは取った駒が棋譜の駒で復活する() {
+            Cls作品 v作品 = 標本抽出("fmo-anticirce.fmo")[0];
+            for (int k = 1; k <= 2; k++) {
+                v作品.処理中手順番号 = k;
+                Assert.Equal("19受玉 28攻飛 82受飛 94攻桂 | 攻:金1 | 受:銀1", 局面文字列(v作品, v作品.局面連[2]));
+                Assert.Equal("19受玉 28攻飛 89攻桂 | 攻:金1,飛1 | 受:銀1", 局面文字列(v作品, v作品.局面連[3]));
+            }
+        }
+
+        [Fact]
+        public void Imitatorは一つだけで指手と同じだけ動く() {
+            Cls作品 v作品 = 標本抽出("fmo-imitator.fmo")[0];
+            Assert.Equal(new[] { 56, 66, 67, 61 }, v作品.局面連.Select(x => x.影位置));
+            Assert.Equal("12受玉 49攻金 53攻飛 61攻■ | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void 中立駒は受方が動かしても盤上の駒が動く() {
+            Cls作品 v作品 = 標本抽出("fmo-neutral.fmo")[0];
+            Assert.Equal("11受玉 55攻n歩 59攻飛 | 攻: | 受:", 局面文字列(v作品, v作品.局面連[2]));
+            Assert.Equal("12受玉 44攻n歩 55攻飛 | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
+        public void 京都の持駒はどちらの面で打っても持駒から減る() {
+            Cls作品 v作品 = 標本抽出("fmo-kyoto-drop.fmo")[0];
+            Assert.Equal("11受玉 31攻歩 | 攻:と1 | 受:", 局面文字列(v作品, v作品.局面連[1]));
+            Assert.Equal("12受玉 23攻香 31攻歩 | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
+            v作品.処理中手順番号 = 2;
+            Assert.Equal("12受玉 23攻と 31攻歩 | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Theory]
+        [InlineData("fmo-gold-promote.fmo", "11受玉 52攻金 | 攻: | 受:")]
+        [InlineData("fmo-neutral-promote.fmo", "11受玉 53攻n歩 | 攻: | 受:")]
+        public void 成駒のない駒は成ってもそのまま(string aファイル名, string a最終局面) {
+            Cls作品 v作品 = 標本抽出(aファイル名)[0];
+            Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
+        }
+
+        [Fact]
         public void マドラシでは同じ種類の敵駒に利かされた駒は動けない() {
             Cls作品 v作品 = 抽出(new[] { "マドラシばか詰 52金32金,53金19玉#1", "42金", "まで1手" })[0];
             Assert.Equal("42金 まで1手", 正指手列(v作品));
