@@ -28,7 +28,10 @@ internal static class Stc作画 {
         int v文巾;
         using (Bitmap bm = new Bitmap(1, 1))
         using (Graphics g = Graphics.FromImage(bm)) {
-            v文巾 = (int)v文連.Select((x, i) => g.MeasureString(x, i == 2 || i == 3 ? a基本.駒面字母 : a基本.語文字母).Width).DefaultIfEmpty().Max();
+            // 手順のどの図も開始図と同じ大きさになるよう、手順の全局面の文（持駒・指手）で巾を測る
+            var v全文連 = Enumerable.Range(0, a作品.局面連.Count).Select(k => 文連生成(a作品, k)).Append(v文連)
+                .SelectMany(v => v.Select((x, i) => (文: x, 駒面Q: i == 2 || i == 3))).Distinct();
+            v文巾 = (int)v全文連.Select(x => g.MeasureString(x.文, x.駒面Q ? a基本.駒面字母 : a基本.語文字母).Width).DefaultIfEmpty().Max();
         }
         s.盤面左 = a基本.盤面左側間;
         s.盤面右 = s.盤面左 + a作品.盤筋数 * a従属.枡巾;

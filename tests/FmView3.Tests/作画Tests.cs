@@ -42,6 +42,16 @@ namespace FmView3.Tests {
         }
 
         [Fact]
+        public void 手順の図はどれも開始図と同じ大きさになる() {
+            Cls作品 v作品 = 標本抽出("fmo-anticirce.fmo")[0];
+            v作品.処理中手順番号 = 2;
+            using (Bitmap v開始図 = v作品.開始図取得(基本, 従属))
+            using (Bitmap v最終図 = v作品.継続図取得(v作品.総手数)) {
+                Assert.Equal(v開始図.Size, v最終図.Size);
+            }
+        }
+
+        [Fact]
         public void 駒定義行が多いと図はその分高くなる() {
             var v作品連 = 標本抽出("fm-simple.fmo");
             using (Bitmap v定義なし = v作品連[0].開始図取得(基本, 従属))
