@@ -145,7 +145,7 @@ namespace FmView3 {
                 a作品.受方持駒行 = Regex.Replace(v.Groups[1].Value, @"\s*", "");
             }
             //	指定手数
-            v = Regex.Match(v行, @"##?(\d+)(\+(\d))?");
+            v = Regex.Match(v行, @"##?(\d+)(\+(\d+))?");
             if (v.Success) {
                 if (v.Groups[1].Value != "") {
                     a作品.指定手数 = int.Parse(v.Groups[1].Value);
@@ -422,15 +422,15 @@ namespace FmView3 {
                         continue;
                     } else {
                         //	生駒しか持っていない
-                        Cls駒基礎 v生駒基礎 = v駒基礎;
+                        Cls駒基礎 v生駒基礎 = Cls駒基礎.拡張駒辞書.Values.First(x => x.成ID == v駒基礎.駒ID);
                         v成駒面 = v原駒面;
                         v成名称 = v原名称;
                         int v攻数 = v駒数[0];
                         int v受数 = v駒数[1];
-                        var v駒ID = v作品駒基礎連.Find(x => x.成ID == v駒基礎.駒ID).駒ID;
+                        var v駒ID = v生駒基礎.駒ID;
                         v原駒面 = v生駒基礎.駒面;
                         v原名称 = v生駒基礎.名称;
-                        v駒数 = 駒数取得(a作品, v成駒面);
+                        v駒数 = 駒数取得(a作品, v原駒面);
                         v駒数[0] += v攻数;
                         v駒数[1] += v受数;
                     }
@@ -740,7 +740,7 @@ namespace FmView3 {
                 foreach (Match v in mc) {
                     int v二 = int.Parse(v.Groups[2].Value);
                     int v一 = int.Parse(v.Groups[3].Value);
-                    string v種 = v.Groups[4].Value.ToUpper() == "R" ? "R" : v.Groups[4].Value.ToUpper();
+                    string v種 = v.Groups[1].Value.ToUpper() == "R" ? "R" : v.Groups[4].Value.ToUpper();
                     v跳能連.AddRange(跳能連生成(v二, v一, v種, ref o名称));
                 }
                 return v跳能連;
@@ -765,11 +765,13 @@ namespace FmView3 {
                     case "S":
                         if (v二 == 0) {
                             v距離限 = v一;
+                            v一 = 1;
                         } else if (v一 == 0) {
                             v距離限 = v二;
+                            v二 = 1;
                         } else if (v二 <= v一) {
                             for (int i = 2; i < 5; i++) {
-                                if (v二 != v二 / i * i) {
+                                if (v二 != v二 / i * i || v一 != v一 / i * i) {
                                     break;
                                 }
                                 v距離限 = i;
@@ -778,7 +780,7 @@ namespace FmView3 {
                             }
                         } else {
                             for (int i = 2; i < 5; i++) {
-                                if (v一 != v一 / i * i) {
+                                if (v一 != v一 / i * i || v二 != v二 / i * i) {
                                     break;
                                 }
                                 v距離限 = i;
@@ -823,7 +825,7 @@ namespace FmView3 {
                         v大 /= v距離限;
                     } else {
                         for (int i = 2; i < 5; i++) {
-                            if (v小 != v小 / i * i) {
+                            if (v小 != v小 / i * i || v大 != v大 / i * i) {
                                 break;
                             }
                             v距離限 = i;

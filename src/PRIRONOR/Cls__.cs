@@ -190,7 +190,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
 
             //喰駒を伴う場合は元の移動先位置を喰位置に記録し、その後移動先位置を取得する
@@ -402,7 +402,7 @@ namespace FmView3 {
                         手相 = Enm手相.生;
                     }
                 }
-                string v相 = (v手相 == 0) ? "" : Enum.GetName(typeof(Enm手相), v手相);
+                string v相 = (手相 == 0) ? "" : Enum.GetName(typeof(Enm手相), 手相);
                 if (a作品.条件.Contains("京都")) { //「京都」は転符号と手相符号の「生」を入れ替える
                     v相 = (駒CD == Enm駒CD.王 || 駒CD == Enm駒CD.玉) ? ""
                         : ">" + a作品.駒適用辞書[a作品.駒適用辞書[駒CD].盤成CD].盤駒面;
@@ -663,7 +663,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
 
             //喰駒を伴う場合は元の移動先位置を喰位置に記録し、その後移動先位置を取得する
@@ -1079,7 +1079,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
 
             //喰駒を伴う場合は元の移動先位置を喰位置に記録し、その後移動先位置を取得する
@@ -1280,7 +1280,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
             //移動駒の種別CDを取得する
             foreach (Cls駒適用 v駒 in a作品.指手駒連) {
@@ -1740,7 +1740,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = int.Parse(v先表記.Substring(0, 2));
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
 
             //駒CDを取得する、誘導棋の場合もあるので調整する
@@ -1881,7 +1881,7 @@ namespace FmView3 {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = int.Parse(v先表記.Substring(0, 2));
             } else {
-                先位置 = int.Parse(v先表記);
+                先位置 = int.Parse(v先表記.Substring(0, 2));
             }
 
             //駒CDを取得する、誘導棋の場合もあるので調整する

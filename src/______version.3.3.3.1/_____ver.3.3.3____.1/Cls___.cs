@@ -479,8 +479,8 @@ namespace FmView3
 
                     foreach (Cls跳能 w跳能 in this.駒基礎.跳能連)
                     {
-                        w跳元list.Add(this.跳元表下請け(j, i, w跳能));
-                        w跳先list.Add(this.跳先表下請け(j, i, w跳能));
+                        w跳元list.Add(this.跳元表下請け(j, i, w跳能, a筋数, a段数));
+                        w跳先list.Add(this.跳先表下請け(j, i, w跳能, a筋数, a段数));
                     }
 
                     this.跳元表.Add(w筋段, w跳元list);
@@ -494,7 +494,7 @@ namespace FmView3
         /// </summary>
         /// <param name="a筋">移動先筋</param>
         /// <param name="a段">移動先段</param>
-        List<Cls跳績> 跳元表下請け(int a筋, int a段, Cls跳能 a跳能)
+        List<Cls跳績> 跳元表下請け(int a筋, int a段, Cls跳能 a跳能, int a筋数, int a段数)
         {
             List<Cls跳績> w跳元list = new List<Cls跳績>();
 
@@ -511,13 +511,13 @@ namespace FmView3
                     for (int reverseDirectionCount = 1; reverseDirectionCount <= a跳能.限回; reverseDirectionCount++)
                     {
                         w筋 = a筋 - a跳能.筋跳 * reverseDirectionCount;
-                        if (w筋 < 1 || w筋 > 9)
+                        if (w筋 < 1 || w筋 > a筋数)
                         {
                             break;
                         }
 
                         w段 = a段 - a跳能.段跳 * reverseDirectionCount;
-                        if (w段 < 1 || w段 > 9)
+                        if (w段 < 1 || w段 > a段数)
                         {
                             break;
                         }
@@ -531,13 +531,13 @@ namespace FmView3
                     for (int w次 = 1; w次 <= a跳能.次限回; w次++)
                     {
                         w次筋 = a筋 - a跳能.次筋跳 * w次;
-                        if (w次筋 < 1 || w次筋 > 9)
+                        if (w次筋 < 1 || w次筋 > a筋数)
                         {
                             break;
                         }
 
                         w次段 = a段 - a跳能.次段跳 * w次;
-                        if (w次段 < 1 || w次段 > 9)
+                        if (w次段 < 1 || w次段 > a段数)
                         {
                             break;
                         }
@@ -545,13 +545,13 @@ namespace FmView3
                         for (int w = 1; w <= a跳能.限回; w++)
                         {
                             w筋 = w次筋 - a跳能.筋跳 * w;
-                            if (w筋 < 1 || w筋 > 9)
+                            if (w筋 < 1 || w筋 > a筋数)
                             {
                                 break;
                             }
 
                             w段 = w次段 - a跳能.段跳 * w;
-                            if (w段 < 1 || w段 > 9)
+                            if (w段 < 1 || w段 > a段数)
                             {
                                 break;
                             }
@@ -570,13 +570,13 @@ namespace FmView3
                 for (int w参 = 1; w参 <= a跳能.参限回; w参++)
                 {
                     w参筋 = a筋 - a跳能.参筋跳 * w参;
-                    if (w参筋 < 1 || w参筋 > 9)
+                    if (w参筋 < 1 || w参筋 > a筋数)
                     {
                         break;
                     }
 
                     w参段 = a段 - a跳能.参段跳 * w参;
-                    if (w参段 < 1 || w参段 > 9)
+                    if (w参段 < 1 || w参段 > a段数)
                     {
                         break;
                     }
@@ -584,13 +584,13 @@ namespace FmView3
                     for (int w次 = 1; w次 <= a跳能.次限回; w次++)
                     {
                         w次筋 = w参筋 - a跳能.次筋跳 * w次;
-                        if (w次筋 < 1 || w次筋 > 9)
+                        if (w次筋 < 1 || w次筋 > a筋数)
                         {
                             break;
                         }
 
                         w次段 = w参段 - a跳能.次段跳 * w次;
-                        if (w次段 < 1 || w次段 > 9)
+                        if (w次段 < 1 || w次段 > a段数)
                         {
                             break;
                         }
@@ -598,13 +598,13 @@ namespace FmView3
                         for (int w = 1; w <= a跳能.限回; w++)
                         {
                             w筋 = w次筋 - a跳能.筋跳 * w;
-                            if (w筋 < 1 || w筋 > 9)
+                            if (w筋 < 1 || w筋 > a筋数)
                             {
                                 break;
                             }
 
                             w段 = w次段 - a跳能.段跳 * w;
-                            if (w段 < 1 || w段 > 9)
+                            if (w段 < 1 || w段 > a段数)
                             {
                                 break;
                             }
@@ -626,7 +626,7 @@ namespace FmView3
         /// </summary>
         /// <param name="a筋">移動元筋</param>
         /// <param name="a段">移動元段</param>
-        List<Cls跳績> 跳先表下請け(int a筋, int a段, Cls跳能 a跳能)
+        List<Cls跳績> 跳先表下請け(int a筋, int a段, Cls跳能 a跳能, int a筋数, int a段数)
         {
             List<Cls跳績> w跳先list = new List<Cls跳績>();
 
@@ -640,13 +640,13 @@ namespace FmView3
             for (int w = 1; w <= a跳能.限回; w++)
             {
                 w筋 = a筋 + a跳能.筋跳 * w;
-                if (w筋 < 1 || w筋 > 9)
+                if (w筋 < 1 || w筋 > a筋数)
                 {
                     break;
                 }
 
                 w段 = a段 + a跳能.段跳 * w;
-                if (w段 < 1 || w段 > 9)
+                if (w段 < 1 || w段 > a段数)
                 {
                     break;
                 }
@@ -661,13 +661,13 @@ namespace FmView3
                     for (int jk = 1; jk <= a跳能.次限回; jk++)
                     {
                         w次筋 = w筋 + a跳能.次筋跳 * jk;
-                        if (w次筋 < 1 || w次筋 > 9)
+                        if (w次筋 < 1 || w次筋 > a筋数)
                         {
                             break;
                         }
 
                         w次段 = w段 + a跳能.次段跳 * jk;
-                        if (w次段 < 1 || w次段 > 9)
+                        if (w次段 < 1 || w次段 > a段数)
                         {
                             break;
                         }
@@ -682,13 +682,13 @@ namespace FmView3
                             for (int l = 1; l <= a跳能.参限回; l++)
                             {
                                 w参筋 = w次筋 + a跳能.参筋跳 * l;
-                                if (w参筋 < 1 || w参筋 > 9)
+                                if (w参筋 < 1 || w参筋 > a筋数)
                                 {
                                     break;
                                 }
 
                                 w参段 = w次段 + a跳能.参段跳 * l;
-                                if (w参段 < 1 || w参段 > 9)
+                                if (w参段 < 1 || w参段 > a段数)
                                 {
                                     break;
                                 }

@@ -383,6 +383,7 @@ namespace FmView3
 						Match 定義 = Regex.Match(妖精駒情報, @"^(\w[A-Z]?[：:]\s*カメレオン)\s*((\w[A-Z]?({=\w[A-Z]?})?>)+)\s*");
 						n駒基礎N.名称 = 定義.Groups[1].Value + " " + 定義.Groups[2].Value;
 						string[] v文字列分解 = 定義.Groups[2].Value.Split( '>' );
+						List<Cls駒基礎> v変身駒基礎連 = Enumerable.Range( 0, v文字列分解.Length-1 ).Select( x => new Cls駒基礎( 拡張駒辞書[(Enm駒ID)((int)Enm駒ID.Fa + x)] ) ).ToList();
 
 						for( int v予定 = 0; v予定 < v文字列分解.Length-1; v予定++ )
 						{
@@ -399,7 +400,7 @@ namespace FmView3
 							}
 							else
 							{
-								Cls駒基礎 v自身駒基礎II = 拡張駒辞書[(Enm駒ID)((int)Enm駒ID.Fa + v予定)];
+								Cls駒基礎 v自身駒基礎II = v変身駒基礎連[v予定];
 								v自身駒基礎II.駒面 = v仮変前駒面;
 								v自身駒基礎II.駒属性 = n駒基礎N.駒属性 & ~Enm駒属性.変_代;
 								v自身駒基礎II.跳能連 = v自身駒基礎.跳能連;
@@ -408,9 +409,9 @@ namespace FmView3
 
 						for (int v成変予定 = 0; v成変予定 < v文字列分解.Length-1; v成変予定++)
 						{
-							Cls駒基礎 v自身駒基礎III = 拡張駒辞書[(Enm駒ID)((int)Enm駒ID.Fa + v成変予定)];
+							Cls駒基礎 v自身駒基礎III = v変身駒基礎連[v成変予定];
 							int v次駒番 = v成変予定 < v文字列分解.Length - 2 ? (v成変予定 + 1) : 0;
-							Cls駒基礎 v次身駒基礎II = 拡張駒辞書[(Enm駒ID)((int)Enm駒ID.Fa + v次駒番)];
+							Cls駒基礎 v次身駒基礎II = v変身駒基礎連[v次駒番];
 
 							v自身駒基礎III.成ID = v次身駒基礎II.駒ID;
 
