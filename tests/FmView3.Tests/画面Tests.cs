@@ -27,6 +27,9 @@ namespace FmView3.Tests {
                 押す(v画面, Keys.E);
                 Assert.Equal(3, Stc主制御.表示中進行);
                 Assert.False(有効Q(v画面, "進む釦"));
+                Clipboard.Clear();
+                小道具.通知箱を閉じて(() => { 押す(v画面, Keys.V | Keys.Control); return 0; });
+                Assert.False(有効Q(v画面, "自動釦"));
                 押す(v画面, Keys.B);
                 押す(v画面, Keys.I);
                 Assert.Equal(0, Stc主制御.表示中進行);
@@ -50,6 +53,8 @@ namespace FmView3.Tests {
                 typeof(Cls総括字母小窓).GetMethod("取消釦_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v字母小窓, new object[] { null, null });
                 Assert.Equal(v元の大きさ, Stc主制御.基本環境.駒面字母.Size);
                 ((Cls表示速度小窓)小窓(v画面, "表示速度小窓")).前処理(60000);
+                呼ぶ(v画面, "速く釦_Click", null, null);
+                Assert.EndsWith($"[{Stc主制御.表示速度 - 100:#,##0}]", ((ToolStripButton)部品(v画面, "遅く釦")).ToolTipText);
             }
         }
 
@@ -66,6 +71,11 @@ namespace FmView3.Tests {
             Assert.StartsWith("作品：1/1　手順：1/2", 状態(v画面));
             呼ぶ(v画面, "跳先指定_Done", v画面, new 跳先指定EventArgs(2));
             Assert.Equal(2, Stc主制御.表示中進行);
+            var v跳先小窓 = (Cls跳先指定小窓)小窓(v画面, "跳先指定小窓");
+            object v跳先部品(string a名前) => typeof(Cls跳先指定小窓).GetField(a名前, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(v跳先小窓);
+            v跳先小窓.n手先選択();
+            ((RadioButton)v跳先部品("n手前択")).Checked = true;
+            Assert.Equal(2, ((NumericUpDown)v跳先部品("指定値")).Maximum);
 
             Stc主制御.作品書出し(v保存先 + ".fmo");
             Stc主制御.作品撮影(v保存先 + ".emf");

@@ -154,6 +154,7 @@ namespace FmView3 {
             this.n手先択.TabIndex = 2;
             this.n手先択.Text = "ｎ手先（相対値）";
             this.n手先択.UseVisualStyleBackColor = true;
+            this.n手先択.CheckedChanged += new System.EventHandler(this.n手目択_CheckedChanged);
             // 
             // n手前択
             // 
@@ -166,6 +167,7 @@ namespace FmView3 {
             this.n手前択.TabIndex = 3;
             this.n手前択.Text = "ｎ手前（相対値）";
             this.n手前択.UseVisualStyleBackColor = true;
+            this.n手前択.CheckedChanged += new System.EventHandler(this.n手目択_CheckedChanged);
             // 
             // 指定値標
             // 

@@ -493,7 +493,7 @@ namespace FmView3 {
       刻時器.Stop();
 
       停止釦.Enabled=false;
-      自動釦.Enabled=true;
+      自動釦.Enabled=Not(Stc主制御.作品なしQ || Stc主制御.終了図Q);
 
       速く釦.Enabled=false;
       遅く釦.Enabled=false;
@@ -565,6 +565,7 @@ namespace FmView3 {
       }
       刻時器.Interval=時間;
       速く釦.ToolTipText=string.Format("自動を速く (R) [{0:#,##0}]", 刻時器.Interval);
+      遅く釦.ToolTipText=string.Format("自動を遅く (W) [{0:#,##0}]", 刻時器.Interval);
 
     }
 
@@ -573,6 +574,7 @@ namespace FmView3 {
       if (刻時器.Interval>60000) {
         刻時器.Interval=60000;
       }
+      速く釦.ToolTipText=string.Format("自動を速く (R) [{0:#,##0}]", 刻時器.Interval);
       遅く釦.ToolTipText=string.Format("自動を遅く (W) [{0:#,##0}]", 刻時器.Interval);
     }
 
@@ -615,6 +617,8 @@ namespace FmView3 {
       表示速度小窓.ShowDialog();
 
       刻時器.Interval=Stc主制御.表示速度;
+      速く釦.ToolTipText=string.Format("自動を速く (R) [{0:#,##0}]", 刻時器.Interval);
+      遅く釦.ToolTipText=string.Format("自動を遅く (W) [{0:#,##0}]", 刻時器.Interval);
     }
 
     private void 跳先指定_Done(object sender, 跳先指定EventArgs e) {
