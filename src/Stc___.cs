@@ -24,7 +24,7 @@ namespace FmView3
                 using (var sr = new StreamReader(aファイル名, r))
                 {
                     文書 = sr.ReadToEnd().Split(改行, StringSplitOptions.None).Select(x => x.TrimEnd()).ToList();
-                    文書.Remove("");
+                    if (文書.LastOrDefault() == "") 文書.RemoveAt(文書.Count - 1);
                 }
             }
             catch

@@ -238,7 +238,7 @@ internal class Cls基本環境 {
         var ma = Regex.Match(a色指定, @"{(\s*(\d+)\s*,)?\s*(\d+)\s*,\s*(\d+)\s*,\s*(\d+)\s*}");
         if (ma.Success) {  // RGB
             // 系統指定:R:G:B
-            int a = 0;
+            int a = 255;
             if (ma.Groups[2].Value.Length >= 1) { a = int.Parse(ma.Groups[2].Value); }
             int b = int.Parse(ma.Groups[3].Value);
             int c = int.Parse(ma.Groups[4].Value);

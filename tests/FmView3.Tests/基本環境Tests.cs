@@ -19,6 +19,7 @@ namespace FmView3.Tests {
 
             v行 = v行.Select(x => x.StartsWith("駒面フォント") ? "駒面フォント = {DejaVu Sans, 16, Italic}"
                                 : x.StartsWith("背景色") ? "背景色 = {255, 1, 2, 3}"
+                                : x.StartsWith("盤面色") ? "盤面色 = {4, 5, 6}"
                                 : x.StartsWith("表示速度") ? "表示速度 = 2500"
                                 : x.StartsWith("入力ファイル名") ? "入力ファイル名 = 問題集" : x).ToList();
             v行.Add("最大作品数 = 多数");
@@ -28,6 +29,7 @@ namespace FmView3.Tests {
             Assert.Equal(16, v二回目.駒面字母.Size);
             Assert.True(v二回目.駒面字母.Italic);
             Assert.Equal(Color.FromArgb(255, 1, 2, 3), v二回目.背景色);
+            Assert.Equal(Color.FromArgb(255, 4, 5, 6), v二回目.盤面色);
             Assert.Equal(2500, v二回目.表示速度);
             Assert.Equal("問題集", v二回目.入力ファイル名);
             Assert.Equal(200, v二回目.最大作品数);
