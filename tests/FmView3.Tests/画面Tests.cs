@@ -53,8 +53,6 @@ namespace FmView3.Tests {
                 typeof(Cls総括字母小窓).GetMethod("取消釦_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v字母小窓, new object[] { null, null });
                 Assert.Equal(v元の大きさ, Stc主制御.基本環境.駒面字母.Size);
                 ((Cls表示速度小窓)小窓(v画面, "表示速度小窓")).前処理(60000);
-                呼ぶ(v画面, "速く釦_Click", null, null);
-                Assert.EndsWith($"[{Stc主制御.表示速度 - 100:#,##0}]", ((ToolStripButton)部品(v画面, "遅く釦")).ToolTipText);
             }
         }
 

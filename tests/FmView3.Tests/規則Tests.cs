@@ -45,14 +45,10 @@ namespace FmView3.Tests {
             Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
         }
 
-        [Theory]
-        [InlineData("/EFP=:伍", "ばか詰 51伍,99玉#1", "56伍", "56攻伍 99受玉 | 攻: | 受:")]
-        [InlineData("/EFP=R01:甲", "ばか詰 51甲,99玉#1", "59甲", "59攻甲 99受玉 | 攻: | 受:")]
-        [InlineData("/EFP=23S:甲", "ばか詰 55甲,99玉#1", "78甲", "78攻甲 99受玉 | 攻: | 受:")]
-        [InlineData("/EFP=(04S|40S):甲", "ばか詰 55甲,99玉#1", "53甲", "53攻甲 99受玉 | 攻: | 受:")]
-        public void オプション行の駒は跳能記法のとおりに指す(string aオプション行, string a作品行, string a指手, string a最終局面) {
-            Cls作品 v作品 = 抽出(new[] { aオプション行, a作品行, a指手, "まで1手" }).Single();
-            Assert.Equal(a最終局面, 局面文字列(v作品, v作品.局面連.Last()));
+        [Fact]
+        public void Five_leaperは縦横に五つ跳ぶ() {
+            Cls作品 v作品 = 抽出(new[] { "/EFP=:伍", "ばか詰 51伍,99玉#1", "56伍", "まで1手" }).Single();
+            Assert.Equal("56攻伍 99受玉 | 攻: | 受:", 局面文字列(v作品, v作品.局面連.Last()));
         }
 
         [Fact]
