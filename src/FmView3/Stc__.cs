@@ -427,7 +427,6 @@ namespace FmView3 {
                         v成名称 = v原名称;
                         int v攻数 = v駒数[0];
                         int v受数 = v駒数[1];
-                        var v駒ID = v生駒基礎.駒ID;
                         v原駒面 = v生駒基礎.駒面;
                         v原名称 = v生駒基礎.名称;
                         v駒数 = 駒数取得(a作品, v原駒面);

@@ -367,7 +367,6 @@ namespace FmView3 {
             string v喰 = (喰位置 == 0) ? ""
                     : (喰位置 == a前指手.先位置) ? "同-"
                     : $"{喰位置}-";
-            Enm手相 v手相 = 手相;
             string v転 = 手相2.HasFlag(Enm手相2.転) ? "転" : "";
             string vRP = (vRP位置表記 != "") ? $"(+{vRP位置表記}{vRP駒表記})" : "";
             string v復 = 復位置 != 0 ? $"/{復位置}{a作品.駒適用辞書[復CD].駒面}"
