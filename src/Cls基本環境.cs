@@ -200,15 +200,15 @@ internal class Cls基本環境 {
             var st = ft.Bold && ft.Italic ? "Bold, Italic" : ft.Bold ? "Bold" : ft.Italic ? "Italic" : "Regular";
             return string.Format("{0} = {{{1}, {2}, {3}}}", 項目名辞書[pi.Name], ft.Name, Math.Round(ft.Size), st);  // ==
         } else if (refT == typeof(int)) {
-            return string.Format("{0} = {1}", 項目名辞書[pi.Name], (int)pi.GetValue(this, null));  // ==
+            return string.Format("{0} = {1}", 項目名辞書[pi.Name], pi.GetValue(this, null));  // ==
         } else if (refT == typeof(float)) {
-            return string.Format("{0} = {1}", 項目名辞書[pi.Name], (float)pi.GetValue(this, null));  // ==
+            return string.Format("{0} = {1}", 項目名辞書[pi.Name], pi.GetValue(this, null));  // ==
         } else if (refT == typeof(string)) {
-            return 項目名辞書[pi.Name] + " = " + (string)pi.GetValue(this, null);  // ==
+            return 項目名辞書[pi.Name] + " = " + pi.GetValue(this, null);  // ==
         } else if (refT == typeof(Color)) {
             return 項目名辞書[pi.Name] + " = " + Utl.色名((Color)pi.GetValue(this, null));  // ==
         } else if (refT == typeof(Enm棋譜形式)) {
-            return string.Format("{0} = {1}", 項目名辞書[pi.Name], (Enm棋譜形式)pi.GetValue(this, null));  // ==
+            return string.Format("{0} = {1}", 項目名辞書[pi.Name], pi.GetValue(this, null));  // ==
         } else {
             return "";
         }

@@ -383,7 +383,7 @@ namespace FmView3
 						Match 定義 = Regex.Match(妖精駒情報, @"^(\w[A-Z]?[：:]\s*カメレオン)\s*((\w[A-Z]?({=\w[A-Z]?})?>)+)\s*");
 						n駒基礎N.名称 = 定義.Groups[1].Value + " " + 定義.Groups[2].Value;
 						string[] v文字列分解 = 定義.Groups[2].Value.Split( '>' );
-						List<Cls駒基礎> v変身駒基礎連 = Enumerable.Range( 0, v文字列分解.Length-1 ).Select( x => new Cls駒基礎( 拡張駒辞書[(Enm駒ID)((int)Enm駒ID.Fa + x)] ) ).ToList();
+						List<Cls駒基礎> v変身駒基礎連 = Enumerable.Range( 0, v文字列分解.Length-1 ).Select( x => new Cls駒基礎( 拡張駒辞書[Enm駒ID.Fa + x] ) ).ToList();
 
 						for( int v予定 = 0; v予定 < v文字列分解.Length-1; v予定++ )
 						{

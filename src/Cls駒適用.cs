@@ -249,7 +249,7 @@ namespace FmView3
             Enm駒CD w受F1 = Enm駒CD.受F1;
             Enm駒CD w受P1 = Enm駒CD.受P1;
 
-            foreach (Cls駒基礎 w駒基礎 in a駒基礎辞書.Values.Where(x => (int)x.駒ID > 24))
+            foreach (Cls駒基礎 w駒基礎 in a駒基礎辞書.Values.Where(x => x.駒ID > Enm駒ID.ヨ))
             {
                 Enm駒属性 w駒基礎属性 = w駒基礎.駒属性;
 
