@@ -82,8 +82,8 @@ namespace FmView3
                     { continue; }
 
 
-                    var 非王成面 = m駒定義行.Groups[2].Value;
-					Boolean b非王 = (m駒定義行.Groups[3].Value == "王") || Regex.IsMatch(非王成面, @"王将|寝済|花嫁");
+                    var 非王成名 = m駒定義行.Groups[2].Value;
+					Boolean b王 = (m駒定義行.Groups[3].Value == "王") || Regex.IsMatch(非王成名, @"王将|寝済|花嫁");
 					var 非王生面 = m駒定義行.Groups[5].Value;
 					var p非王生名 = m駒定義行.Groups[6].Value;
 					Boolean p王 = (m駒定義行.Groups[7].Value == "王") || Regex.IsMatch(p非王生名, @"王将");
@@ -94,20 +94,20 @@ namespace FmView3
 
 					if (n駒基礎N == null)
 					{
-						n駒基礎N = 駒基礎取得(id, 非王成面, false);
+						n駒基礎N = 駒基礎取得(id, 非王成名, false);
 						if (n駒基礎N == null)
                         {
 							if (Regex.IsMatch(id, @"^[n+]"))
 							{
 								var 駒面中立除去 = id.Substring(1);
-								var 非王成名中立除去 = 非王成面.Replace("中立", "");
+								var 非王成名中立除去 = 非王成名.Replace("中立", "");
 
 								n駒基礎N = 駒基礎取得(駒面中立除去, 非王成名中立除去, false);
 
 								if (n駒基礎N != null)
 								{
 									駒面中立化(n駒基礎N);
-									n駒基礎N.名称 = 非王成面;
+									n駒基礎N.名称 = 非王成名;
 									n駒基礎N.駒属性 |= Enm駒属性.中;
 								}
 							}
@@ -117,7 +117,7 @@ namespace FmView3
 								n駒基礎N = 駒基礎取得(id, "", true);
 								if (n駒基礎N != null)
 								{
-									n駒基礎N.名称 = 非王成面;
+									n駒基礎N.名称 = 非王成名;
 								}
 							}
 							if (n駒基礎N == null)
@@ -132,7 +132,7 @@ namespace FmView3
 									if (n駒基礎N != null)
 									{
 										駒面中立化(n駒基礎N);
-										n駒基礎N.名称 = 非王成面;
+										n駒基礎N.名称 = 非王成名;
 										n駒基礎N.駒属性 |= Enm駒属性.中;
 									}
 								}
@@ -145,7 +145,7 @@ namespace FmView3
 									if (Utl.Not(v駒基礎辞書.ContainsKey(k)))
 									{
 										n駒基礎N = new Cls駒基礎(拡張駒辞書[Enm駒ID.F1]);
-										n駒基礎N.駒ID = k; n駒基礎N.駒面 = id; n駒基礎N.名称 = 非王成面;
+										n駒基礎N.駒ID = k; n駒基礎N.駒面 = id; n駒基礎N.名称 = 非王成名;
 										if (Regex.IsMatch(id, @"^[n+]"))
 										{
 											n駒基礎N.駒属性 |= Enm駒属性.中;
@@ -177,18 +177,18 @@ namespace FmView3
 						}
 					}
 
-					if ( !b非王 ) 
+					if ( !b王 ) 
 					{
 						string s駒面2 = Regex.IsMatch(id, @"^[n+]") ? id.Substring(1) : id;
-						Boolean B2 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[ vn]" + s駒面2));
-						Boolean T = a作品.盤面行.Any(x => Regex.IsMatch(x, "[_~+]" + s駒面2));
+						Boolean b非王配置 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[ vn]" + s駒面2));
+						Boolean b王配置 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[_~+]" + s駒面2));
 
-						if (!B2 && T)
-						{ b非王 = true; }
+						if (!b非王配置 && b王配置)
+						{ b王 = true; }
 					}
 
 
-					if (b非王)
+					if (b王)
 					{
 						n駒基礎N.駒属性 |= Enm駒属性.王;
 						if (!((n駒基礎N.駒ID == Enm駒ID.王) || (n駒基礎N.駒ID == Enm駒ID.玉))) { n駒基礎N.駒属性 |= Enm駒属性.冠; }	// ふつうに王を他の王で代理させて冠は無い
@@ -202,7 +202,7 @@ namespace FmView3
 					{
 						if (!n駒基礎N.駒属性.HasFlag(Enm駒属性.影) && !n駒基礎N.駒属性.HasFlag(Enm駒属性.特)) { n駒基礎N.駒属性 |= Enm駒属性.持; }
 					}
-					if (非王成面.Contains("不滅") || b不滅) { n駒基礎N.駒属性 |= Enm駒属性.不; }
+					if (非王成名.Contains("不滅") || b不滅) { n駒基礎N.駒属性 |= Enm駒属性.不; }
 
 					Cls駒基礎 n駒基礎R = null;
 					if (非王生面 == "")
@@ -292,9 +292,9 @@ namespace FmView3
 							else
 							{
 								var s成面2 = Regex.IsMatch(非王生面, @"^[n+]") ? 非王生面.Substring(1) : 非王生面;
-								Boolean B2 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[ vn]" + s成面2));
-								Boolean T = a作品.盤面行.Any(x => Regex.IsMatch(x, "[_~+]" + s成面2));
-								if (!B2 && T)
+								Boolean b非王配置 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[ vn]" + s成面2));
+								Boolean b王配置 = a作品.盤面行.Any(x => Regex.IsMatch(x, "[_~+]" + s成面2));
+								if (!b非王配置 && b王配置)
 								{ p王 = true; }
 							}
 						}
@@ -393,31 +393,31 @@ namespace FmView3
 							string v仮変後駒面 = v仮変前駒面;
 							if( v仮変順.Length == 2 )  { v仮変後駒面 = v仮変順[1]; }
 
-							Cls駒基礎 v自身駒基礎 = 駒基礎取得( v仮変後駒面, "", true );
-							if( v自身駒基礎 == null )
+							Cls駒基礎 v変身元駒基礎 = 駒基礎取得( v仮変後駒面, "", true );
+							if( v変身元駒基礎 == null )
 							{
 								Utl.WarningBox( "★カメレオン駒変身元（" + v仮変前駒面 + "）を特定できません..." );
 							}
 							else
 							{
-								Cls駒基礎 v自身駒基礎II = v変身駒基礎連[v予定];
-								v自身駒基礎II.駒面 = v仮変前駒面;
-								v自身駒基礎II.駒属性 = n駒基礎N.駒属性 & ~Enm駒属性.変_代;
-								v自身駒基礎II.跳能連 = v自身駒基礎.跳能連;
+								Cls駒基礎 v変身駒基礎 = v変身駒基礎連[v予定];
+								v変身駒基礎.駒面 = v仮変前駒面;
+								v変身駒基礎.駒属性 = n駒基礎N.駒属性 & ~Enm駒属性.変_代;
+								v変身駒基礎.跳能連 = v変身元駒基礎.跳能連;
 							}
 						}
 
 						for (int v成変予定 = 0; v成変予定 < v文字列分解.Length-1; v成変予定++)
 						{
-							Cls駒基礎 v自身駒基礎III = v変身駒基礎連[v成変予定];
+							Cls駒基礎 v変身駒基礎 = v変身駒基礎連[v成変予定];
 							int v次駒番 = v成変予定 < v文字列分解.Length - 2 ? (v成変予定 + 1) : 0;
-							Cls駒基礎 v次身駒基礎II = v変身駒基礎連[v次駒番];
+							Cls駒基礎 v次変身駒基礎 = v変身駒基礎連[v次駒番];
 
-							v自身駒基礎III.成ID = v次身駒基礎II.駒ID;
+							v変身駒基礎.成ID = v次変身駒基礎.駒ID;
 
 
 							// 駒基礎辞書に
-							v駒基礎辞書.Add( v自身駒基礎III.駒ID, v自身駒基礎III );
+							v駒基礎辞書.Add( v変身駒基礎.駒ID, v変身駒基礎 );
 						}
 					}
                 }
@@ -436,12 +436,12 @@ namespace FmView3
 		public static Cls駒基礎 駒基礎取得( string a駒面, string a名称 = "", Boolean a名称無視Q = false )
 		{
 			Cls駒基礎 v返値 = null;
-			List<Cls駒基礎> v登録文字列 = 拡張駒辞書.Values.ToList();
+			List<Cls駒基礎> v登録駒基礎連 = 拡張駒辞書.Values.ToList();
             if (a駒面 != "")
             {
-				for (int i = 0; i < v登録文字列.Count; i++)
+				for (int i = 0; i < v登録駒基礎連.Count; i++)
 				{
-					v返値 = new Cls駒基礎(v登録文字列[i]);
+					v返値 = new Cls駒基礎(v登録駒基礎連[i]);
 					if( ( a駒面 == v返値.駒面 ) && ( a名称無視Q || ( a名称 == v返値.名称 ) ) )
 					{
 						break;
@@ -450,9 +450,9 @@ namespace FmView3
 				}
 				if( v返値 == null )
 				{
-					for( int j = 0; j < v登録文字列.Count; j++ )
+					for( int j = 0; j < v登録駒基礎連.Count; j++ )
 					{
-						v返値 = new Cls駒基礎( v登録文字列[j] );
+						v返値 = new Cls駒基礎( v登録駒基礎連[j] );
 						if( ( a駒面 == v返値.駒面 ) && ( a名称無視Q || 名称類似P( a名称, v返値.名称 ) ) )
 						{
 							break;
@@ -461,15 +461,15 @@ namespace FmView3
 					}
 					if( v返値 == null )
 					{
-						for( int j = 0; j < v登録文字列.Count; j++ )
+						for( int j = 0; j < v登録駒基礎連.Count; j++ )
 						{
-							v返値 = new Cls駒基礎( v登録文字列[j] );
+							v返値 = new Cls駒基礎( v登録駒基礎連[j] );
 							if( a駒面 == v返値.駒面2 )
 							{
 									if( ( a名称無視Q || 名称類似P( a名称, v返値.名称 ) ) )
 									{
 										v返値.駒面 = v返値.駒面2;
-										v返値.駒面2 = v登録文字列[j].駒面;
+										v返値.駒面2 = v登録駒基礎連[j].駒面;
 										break;
 									}
 							}
@@ -477,15 +477,15 @@ namespace FmView3
 						}
 						if( v返値 == null )
 						{
-							for( int j = 0; j < v登録文字列.Count; j++ )
+							for( int j = 0; j < v登録駒基礎連.Count; j++ )
 							{
-								v返値 = new Cls駒基礎( v登録文字列[j] );
+								v返値 = new Cls駒基礎( v登録駒基礎連[j] );
 								if( a駒面 == v返値.駒面3 )
 								{
 										if( ( a名称無視Q || 名称類似P( a名称, v返値.名称 ) ) )
 										{
 											v返値.駒面 = v返値.駒面3;
-											v返値.駒面3 = v登録文字列[j].駒面;
+											v返値.駒面3 = v登録駒基礎連[j].駒面;
 											break;
 										}
 								}
@@ -493,15 +493,15 @@ namespace FmView3
 							}
 							if( v返値 == null )
 							{
-								for( int j = 0; j < v登録文字列.Count; j++ )
+								for( int j = 0; j < v登録駒基礎連.Count; j++ )
 								{
-									v返値 = new Cls駒基礎( v登録文字列[j] );
+									v返値 = new Cls駒基礎( v登録駒基礎連[j] );
 									if( a駒面 == v返値.駒面4 )
 									{
 											if ((a名称無視Q || 名称類似P(a名称, v返値.名称)))
 											{
 												v返値.駒面 = v返値.駒面4;
-												v返値.駒面4 = v登録文字列[j].駒面;
+												v返値.駒面4 = v登録駒基礎連[j].駒面;
 												break;
 											}
 									}
@@ -509,15 +509,15 @@ namespace FmView3
 								}
 								if( v返値 == null )
 								{
-									for( int j = 0; j < v登録文字列.Count; j++ )
+									for( int j = 0; j < v登録駒基礎連.Count; j++ )
 									{
-										v返値 = new Cls駒基礎( v登録文字列[j] );
+										v返値 = new Cls駒基礎( v登録駒基礎連[j] );
 										if( a駒面 == v返値.駒面5 )
 										{
 												if( ( a名称無視Q || 名称類似P( a名称, v返値.名称 ) ) )
 												{
 													v返値.駒面 = v返値.駒面5;
-													v返値.駒面5 = v登録文字列[j].駒面;
+													v返値.駒面5 = v登録駒基礎連[j].駒面;
 													break;
 												}
 										}
@@ -531,9 +531,9 @@ namespace FmView3
 			}
             if (v返値 == null)
 			{
-				for (int i = 0; i < v登録文字列.Count; i++)
+				for (int i = 0; i < v登録駒基礎連.Count; i++)
 				{
-					v返値 = new Cls駒基礎(v登録文字列[i]);
+					v返値 = new Cls駒基礎(v登録駒基礎連[i]);
 					if (a名称 == v返値.名称)
 					{
 						if (a駒面 != "")
@@ -547,9 +547,9 @@ namespace FmView3
 			}
             if (v返値 == null)
 			{
-				for (int i = 0; i < v登録文字列.Count; i++)
+				for (int i = 0; i < v登録駒基礎連.Count; i++)
 				{
-					v返値 = new Cls駒基礎(v登録文字列[i]);
+					v返値 = new Cls駒基礎(v登録駒基礎連[i]);
 					if (名称類似P(a名称, v返値.名称) && !Regex.IsMatch(a駒面, @"^[n+]"))
 					{
 						if (a駒面 != "")
@@ -624,19 +624,19 @@ namespace FmView3
 		/// <returns></returns>
 		static Boolean 名称類似P(string a名称, string a名称2)
 		{
-			List<string> v返値 = Regex.Split( Regex.Replace(a名称, @"[()（）{}\-]", " "), @"\s" ).Where( x => ( x != "" ) && ( x != "Leaper" ) && ( x != "Rider" ) ).ToList();
-			float v文字数 = v返値.Sum(x => x.Length);
+			List<string> v判定文字列連 = Regex.Split( Regex.Replace(a名称, @"[()（）{}\-]", " "), @"\s" ).Where( x => ( x != "" ) && ( x != "Leaper" ) && ( x != "Rider" ) ).ToList();
+			float v文字数 = v判定文字列連.Sum(x => x.Length);
 			List<string> v登録文字列 = Regex.Split( Regex.Replace(a名称2, @"[()（）{}\-]", " "), @"\s" ).Where( x => ( x != "" ) && ( x != "Leaper" ) && ( x != "Rider" ) ).ToList();
 
 			float v類似度 = 0;
-			foreach (string v判定文字列 in v返値)
+			foreach (string v判定文字列 in v判定文字列連)
 			{
 				foreach (var v登録判定文字列 in v登録文字列)
 				{
 					if (v判定文字列 == v登録判定文字列)
 					{
 						v類似度 += (v登録判定文字列.Length / v文字数);
-						if (v返値.IndexOf(v判定文字列) == 1 && v登録文字列.IndexOf(v登録判定文字列) == 1)
+						if (v判定文字列連.IndexOf(v判定文字列) == 1 && v登録文字列.IndexOf(v登録判定文字列) == 1)
 						{
 							v類似度 += 0.3f;
 						}

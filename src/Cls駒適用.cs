@@ -240,8 +240,8 @@ namespace FmView3
         {
             List<Cls駒適用> w駒適用List = new List<Cls駒適用>();
 
-            Enm駒CD wF1b = Enm駒CD.F1;
-            Enm駒CD wP1b = Enm駒CD.P1;
+            Enm駒CD wF1 = Enm駒CD.F1;
+            Enm駒CD wP1 = Enm駒CD.P1;
 
             Enm駒CD w攻F1 = Enm駒CD.攻F1;
             Enm駒CD w攻P1 = Enm駒CD.攻P1;
@@ -251,28 +251,26 @@ namespace FmView3
 
             foreach (Cls駒基礎 w駒基礎 in a駒基礎辞書.Values.Where(x => x.駒ID > Enm駒ID.ヨ))
             {
-                Enm駒属性 w駒基礎属性 = w駒基礎.駒属性;
-
                 if (w駒基礎.駒属性.HasFlag(Enm駒属性.王))
                 {
                     if (w駒基礎.駒属性.HasFlag(Enm駒属性.成))
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.未, wF1b, wP1b, w駒基礎.駒面, ""));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.未, wF1, wP1, w駒基礎.駒面, ""));
                         if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, w駒基礎.駒面3));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, w駒基礎.駒面3));
                         }
                         else
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, "_" + w駒基礎.駒面));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, "~" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, "_" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, "~" + w駒基礎.駒面));
                         }
                     }
                     else if (w駒基礎.駒属性.HasFlag(Enm駒属性.生))
                     {
-                        wF1b--;
-                        wP1b--;
+                        wF1--;
+                        wP1--;
 
                         w攻F1--;
                         w攻P1--;
@@ -280,51 +278,51 @@ namespace FmView3
                         w受F1--;
                         w受P1--;
 
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.未, wP1b, Enm駒CD.未, w駒基礎.駒面, ""));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.未, wP1, Enm駒CD.未, w駒基礎.駒面, ""));
                         if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
                         }
                         else
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, "_" + w駒基礎.駒面));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, "~" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, "_" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, "~" + w駒基礎.駒面));
                         }
                     }
                     else
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.未, wF1b, Enm駒CD.未, w駒基礎.駒面, ""));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.未, wF1, Enm駒CD.未, w駒基礎.駒面, ""));
                         if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面3));
                         }
                         else
                         {
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, "_" + w駒基礎.駒面));
-                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, "~" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, "_" + w駒基礎.駒面));
+                            w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, "~" + w駒基礎.駒面));
                         }
                     }
                 }
                 else if (w駒基礎.駒属性.HasFlag(Enm駒属性.成))
                 {
-                    w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.未, wF1b, wP1b, w駒基礎.駒面, ""));
+                    w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.未, wF1, wP1, w駒基礎.駒面, ""));
                     if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, w駒基礎.駒面));
                     }
                     else
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, " " + w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, "v" + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, w攻P1, w駒基礎.駒面, " " + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, w受P1, w駒基礎.駒面, "v" + w駒基礎.駒面));
                     }
                 }
                 else if (w駒基礎.駒属性.HasFlag(Enm駒属性.生))
                 {
-                    wF1b--;
-                    wP1b--;
+                    wF1--;
+                    wP1--;
 
                     w攻F1--;
                     w攻P1--;
@@ -332,34 +330,34 @@ namespace FmView3
                     w受F1--;
                     w受P1--;
 
-                    w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.未, wP1b, Enm駒CD.未, w駒基礎.駒面, ""));
+                    w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.未, wP1, Enm駒CD.未, w駒基礎.駒面, ""));
                     if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
                     }
                     else
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, " " + w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1b, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, "v" + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.攻, w攻P1, Enm駒CD.未, w駒基礎.駒面, " " + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wP1, Enm駒属性.受, w受P1, Enm駒CD.未, w駒基礎.駒面, "v" + w駒基礎.駒面));
                     }
                 }
                 else
                 {
-                    w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.未, wF1b, Enm駒CD.未, w駒基礎.駒面, ""));
+                    w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.未, wF1, Enm駒CD.未, w駒基礎.駒面, ""));
                     if (w駒基礎.駒属性.HasFlag(Enm駒属性.中))
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, w駒基礎.駒面));
                     }
                     else
                     {
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, " " + w駒基礎.駒面));
-                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1b, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, "v" + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.攻, w攻F1, Enm駒CD.未, w駒基礎.駒面, " " + w駒基礎.駒面));
+                        w駒適用List.Add(new Cls駒適用(w駒基礎, wF1, Enm駒属性.受, w受F1, Enm駒CD.未, w駒基礎.駒面, "v" + w駒基礎.駒面));
                     }
                 }
-                wF1b++;
-                wP1b++;
+                wF1++;
+                wP1++;
 
                 w攻F1++;
                 w攻P1++;
@@ -508,21 +506,21 @@ namespace FmView3
             {
                 if (a跳能.次跳則 == Enm跳則.未)
                 {
-                    for (int reverseDirectionCount = 1; reverseDirectionCount <= a跳能.限回; reverseDirectionCount++)
+                    for (int w = 1; w <= a跳能.限回; w++)
                     {
-                        w筋 = a筋 - a跳能.筋跳 * reverseDirectionCount;
+                        w筋 = a筋 - a跳能.筋跳 * w;
                         if (w筋 < 1 || w筋 > a筋数)
                         {
                             break;
                         }
 
-                        w段 = a段 - a跳能.段跳 * reverseDirectionCount;
+                        w段 = a段 - a跳能.段跳 * w;
                         if (w段 < 1 || w段 > a段数)
                         {
                             break;
                         }
 
-                        w跳元list.Add(new Cls跳績(w筋 * 10 + w段, a跳能.筋跳, a跳能.段跳, reverseDirectionCount,a跳能.跳則,
+                        w跳元list.Add(new Cls跳績(w筋 * 10 + w段, a跳能.筋跳, a跳能.段跳, w,a跳能.跳則,
                                         w移動先筋段, 0, 0, 0, 0, Enm跳則.未, 0, 0, 0, 0, Enm跳則.未));
                     }
                 }
@@ -658,15 +656,15 @@ namespace FmView3
                 }
                 else
                 {
-                    for (int jk = 1; jk <= a跳能.次限回; jk++)
+                    for (int w次 = 1; w次 <= a跳能.次限回; w次++)
                     {
-                        w次筋 = w筋 + a跳能.次筋跳 * jk;
+                        w次筋 = w筋 + a跳能.次筋跳 * w次;
                         if (w次筋 < 1 || w次筋 > a筋数)
                         {
                             break;
                         }
 
-                        w次段 = w段 + a跳能.次段跳 * jk;
+                        w次段 = w段 + a跳能.次段跳 * w次;
                         if (w次段 < 1 || w次段 > a段数)
                         {
                             break;
@@ -675,27 +673,27 @@ namespace FmView3
                         if (a跳能.参跳則 == Enm跳則.未)
                         {
                             w跳先list.Add(new Cls跳績(w移動元筋段, a跳能.筋跳, a跳能.段跳, w, a跳能.跳則,
-                                            w次筋 * 10 + w次段, w筋 * 10 + w段, a跳能.次筋跳, a跳能.次段跳, jk, a跳能.次跳則, 0, 0, 0, 0, Enm跳則.未));
+                                            w次筋 * 10 + w次段, w筋 * 10 + w段, a跳能.次筋跳, a跳能.次段跳, w次, a跳能.次跳則, 0, 0, 0, 0, Enm跳則.未));
                         }
                         else
                         {
-                            for (int l = 1; l <= a跳能.参限回; l++)
+                            for (int w参 = 1; w参 <= a跳能.参限回; w参++)
                             {
-                                w参筋 = w次筋 + a跳能.参筋跳 * l;
+                                w参筋 = w次筋 + a跳能.参筋跳 * w参;
                                 if (w参筋 < 1 || w参筋 > a筋数)
                                 {
                                     break;
                                 }
 
-                                w参段 = w次段 + a跳能.参段跳 * l;
+                                w参段 = w次段 + a跳能.参段跳 * w参;
                                 if (w参段 < 1 || w参段 > a段数)
                                 {
                                     break;
                                 }
 
                                 w跳先list.Add(new Cls跳績(w移動元筋段, a跳能.筋跳, a跳能.段跳, w, a跳能.跳則,
-                                                w参筋 * 10 + w参段, w筋 * 10 + w段, a跳能.次筋跳, a跳能.次段跳, jk, a跳能.次跳則,
-                                                w次筋 * 10 + w次段, a跳能.参筋跳, a跳能.参段跳, l, a跳能.参跳則));
+                                                w参筋 * 10 + w参段, w筋 * 10 + w段, a跳能.次筋跳, a跳能.次段跳, w次, a跳能.次跳則,
+                                                w次筋 * 10 + w次段, a跳能.参筋跳, a跳能.参段跳, w参, a跳能.参跳則));
                             }
 
                         }
