@@ -1297,15 +1297,15 @@ namespace FmView3 {
                 駒CD = Enm駒CD.玉;
             }
 
-            Enm駒CD ナリCD = Enm駒CD.未;
+            Enm駒CD v成CD = Enm駒CD.未;
             if (v成表記 != "") {
                 foreach (Cls駒適用 v駒 in a作品.指手駒連) {
                     if (v駒.駒面 == v成表記) {
-                        ナリCD = v駒.駒CD;
+                        v成CD = v駒.駒CD;
                         break;
                     }
                 }
-                if (ナリCD == 0) throw new Exception($"★詰手解析異常（成駒異常）...\r\n第{進行}手目 {a生指手}");
+                if (v成CD == 0) throw new Exception($"★詰手解析異常（成駒異常）...\r\n第{進行}手目 {a生指手}");
                 手相 = Enm手相.成;
             }
             Enm駒CD v変CD = Enm駒CD.未;
@@ -2063,7 +2063,7 @@ namespace FmView3 {
             if (v棋譜判定.Value != a生指手) throw new Exception(
                 $"★詰手解析異常（全体）...\r\n第{進行}手目 {a生指手}");
 
-            string v先生表記 = v棋譜判定.Groups[1].Value;
+            string v先表記 = v棋譜判定.Groups[1].Value;
             string v駒表記 = v棋譜判定.Groups[2].Value;
             string v打表記 = v棋譜判定.Groups[3].Value;
             string v右左表記 = v棋譜判定.Groups[4].Value;
@@ -2081,11 +2081,11 @@ namespace FmView3 {
             累積枡飾連 = new(a前指手.累積枡飾連.Where(x => x.枡飾 == Enm枡飾.不確 || x.枡飾 == Enm枡飾.不確2)); // 不確定の枡飾を受け渡す
 
             //移動先の位置を取得する
-            if (v先生表記 == "同") {
+            if (v先表記 == "同") {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先生表記);
+                先位置 = int.Parse(v先表記);
             }
 
             //駒CDを取得する
@@ -2164,7 +2164,7 @@ namespace FmView3 {
             int[] v元位置候補 = 元位置候補生成(a作品, 進行);
             if (v元位置候補.Length == 0) {
                 //移動元駒なし打診矛盾のとき
-                if (v先生表記 == "同" && Regex.IsMatch(v成生表記, "成|生"))
+                if (v先表記 == "同" && Regex.IsMatch(v成生表記, "成|生"))
                     throw new Exception($"★詰手解析異常（移動元駒なし）...\r\n第{進行}手目 {a生指手}"); 
                 元位置 = -1;
             }
@@ -2172,7 +2172,7 @@ namespace FmView3 {
             //作成指手を得るために、指手の各要素を編集する
             string v元駒 = a作品.駒適用辞書[駒CD].駒面;
             //チョンボに連続性がある場合は同位置補正しない
-            string v先生 = (!a前指手.チョンボQ && 先位置 == a前指手.先位置) ? "同"
+            string v先 = (!a前指手.チョンボQ && 先位置 == a前指手.先位置) ? "同"
                         : $"{先位置}"; //「同」補正
             string vチョンボ = (チョンボQ) ? "×" : "";
             string v枡飾 = "";
@@ -2202,7 +2202,7 @@ namespace FmView3 {
                   && !チョンボQ)
                     throw new Exc指手例外($"{進行}");
                 string v打 = v打表記;
-                正指手 = $"{v先生}{v元駒}{v打}{vチョンボ}{v枡飾}";
+                正指手 = $"{v先}{v元駒}{v打}{vチョンボ}{v枡飾}";
 
             } else {
             //作成指手文字列を生成する
@@ -2227,7 +2227,7 @@ namespace FmView3 {
                 }
 
                 string v手相 = (手相 == 0) ? "" : Enum.GetName(typeof(Enm手相), 手相);
-                正指手 = $"{v先生}{v元駒}{v手相}{v方}{vチョンボ}{v枡飾}";
+                正指手 = $"{v先}{v元駒}{v手相}{v方}{vチョンボ}{v枡飾}";
             }
 
             if (手番 == Enm手番.攻番
@@ -2285,7 +2285,7 @@ namespace FmView3 {
             枡飾連 = new List<Cls枡飾>();
             累積枡飾連 = new(a前指手.累積枡飾連.Where(x => x.枡飾 == Enm枡飾.不確 || x.枡飾 == Enm枡飾.不確2)); // 不確定の枡飾を受け渡す
 
-            string v先生表記 = v棋譜判定.Groups[1].Value;
+            string v先表記 = v棋譜判定.Groups[1].Value;
             string v駒表記 = v棋譜判定.Groups[2].Value;
             string v成生表記 = v棋譜判定.Groups[3].Value;
             string v元位置表記 = v棋譜判定.Groups[4].Value;
@@ -2295,11 +2295,11 @@ namespace FmView3 {
             string v枡飾表記 = v棋譜判定.Groups[8].Value;
 
             //移動先の位置を取得する
-            if (v先生表記 == "同") {
+            if (v先表記 == "同") {
                 if (進行 <= 1) throw new Exception("★詰手解析異常（初手の「同」）...");
                 先位置 = a前指手.先位置;
             } else {
-                先位置 = int.Parse(v先生表記);
+                先位置 = int.Parse(v先表記);
             }
 
             if (v空転位置表記 == "同") {
@@ -2368,7 +2368,7 @@ namespace FmView3 {
             //作成指手を得るために、指手の各要素を編集する
             string v元駒 = a作品.駒適用辞書[駒CD].駒面;
             //チョンボに連続性がある場合は同位置補正しない
-            string v先生 = (!a前指手.チョンボQ && 先位置 == a前指手.先位置) ? "同"
+            string v先 = (!a前指手.チョンボQ && 先位置 == a前指手.先位置) ? "同"
                         : $"{先位置}"; //「同」補正
             string v手相 = (手相 == 0) ? "" : Enum.GetName(typeof(Enm手相), 手相);
             string v元位置2 = (元位置 == -1) ? "" : $"<{元位置}";
@@ -2392,7 +2392,7 @@ namespace FmView3 {
                 v枡飾 = v空転表記 + v枡飾; // 空転枡飾とその他の枡飾を「|」で繋ぐときは「|」を入れない方が分かりやすい
 
             //作成指手文字列を生成する
-            正指手 = $"{v先生}{v元駒}{v手相}{v元位置2}{vチョンボ}{v枡飾}";
+            正指手 = $"{v先}{v元駒}{v手相}{v元位置2}{vチョンボ}{v枡飾}";
 
 
             if (手番 == Enm手番.攻番
@@ -2520,7 +2520,7 @@ namespace FmView3 {
 
             //作成指手を得るために、指手の各要素を編集する
             string v元駒 = a作品.駒適用辞書[駒CD].駒面;
-            string v先生 = (a前指手.指手種 == 0 && 先位置 == a前指手.先位置) ? "同" : $"{先位置}"; //「同」補正
+            string v先 = (a前指手.指手種 == 0 && 先位置 == a前指手.先位置) ? "同" : $"{先位置}"; //「同」補正
             string v手相 = (手相 == 0) ? "" : Enum.GetName(typeof(Enm手相), 手相);
             string v元位置2 = (元位置 == -1) ? "" : $"<{元位置}";
             string vチョンボ = (チョンボQ) ? "×" : "";
@@ -2539,7 +2539,7 @@ namespace FmView3 {
             }
 
             //作成指手文字列を生成する
-            正指手 = $"{v先生}{v元駒}{v手相}{v元位置2}{vチョンボ}{v枡飾}";
+            正指手 = $"{v先}{v元駒}{v手相}{v元位置2}{vチョンボ}{v枡飾}";
 
 
             if (手番 == Enm手番.攻番

@@ -752,7 +752,7 @@ namespace FmView3 {
             List<Cls跳能> v跳能連 = new List<Cls跳能>();
             foreach (string v in a生跳能列) {
                 Match m = Regex.Match(v, @"(-)?(\d)(\d)([RSL])?", RegexOptions.IgnoreCase);
-                bool V負 = m.Groups[1].Value == "-";
+                bool v負 = m.Groups[1].Value == "-";
                 int v二 = int.Parse(m.Groups[2].Value);
                 int v一 = int.Parse(m.Groups[3].Value);
                 string v性 = m.Groups[4].Value.ToUpper();
@@ -789,7 +789,7 @@ namespace FmView3 {
                         }
                         break;
                 }
-                if (V負 == false) {
+                if (v負 == false) {
                     v二 *= -1;
                 }
                 if (v一 != 0) {
@@ -942,56 +942,56 @@ namespace FmView3 {
                 } else {
                     m = Regex.Match(a作品.ルール条件手数行, @"異王[（(](\w+)[/／](\w+)[）)]");
                     if (m.Success) {
-                        string[] v駒名を = new string[] { m.Groups[1].Value, m.Groups[2].Value };
+                        string[] v駒名連 = new string[] { m.Groups[1].Value, m.Groups[2].Value };
                         string v駒能 = "*";
-                        if (v駒名を[0] != "王") { //王　のときはそのまま
-                            m = Regex.Match(v駒名を[0], @"^(\w)(\d\d[RLS]?)?");
-                            if (Regex.IsMatch(v駒名を[0], "跳|駆")) {
-                                v駒名を[0] = m.Groups[1].Value;
+                        if (v駒名連[0] != "王") { //王　のときはそのまま
+                            m = Regex.Match(v駒名連[0], @"^(\w)(\d\d[RLS]?)?");
+                            if (Regex.IsMatch(v駒名連[0], "跳|駆")) {
+                                v駒名連[0] = m.Groups[1].Value;
                                 v駒能 = m.Groups[2].Value;
                             }
-                            if (駒名駒面辞書.ContainsValue(v駒名を[0]) == false) {
+                            if (駒名駒面辞書.ContainsValue(v駒名連[0]) == false) {
                                 throw new Exception("★異王（○／□）解析失敗...\r\n" + a作品.ルール条件手数行);
                             }
                         }
-                        Cls駒基礎[] v王駒定義 = 駒王2定義(a作品, v駒名を[0], v駒能);
-                        a作品.攻王面 = v駒名を[0];
+                        Cls駒基礎[] v王駒定義 = 駒王2定義(a作品, v駒名連[0], v駒能);
+                        a作品.攻王面 = v駒名連[0];
 
                         string v定義行 = "";
                         string v標駒名称 = Regex.Replace(v王駒定義[0].名称, "([A-Za-z0-9)}\\]])$", "$1 ");
                         if (v王駒定義[0].駒属性.HasFlag(Enm駒属性.成)) {
                             string v成駒名称 = Regex.Replace(v王駒定義[1].名称, "([A-Za-z0-9)}\\]])$", "$1 ");
-                            v定義行 = v駒名を[0] + ": " + v標駒名称 + "王 >> " + v王駒定義[1].駒面 + ": " + v成駒名称 + "王 [1+0]";
+                            v定義行 = v駒名連[0] + ": " + v標駒名称 + "王 >> " + v王駒定義[1].駒面 + ": " + v成駒名称 + "王 [1+0]";
                             a作品.攻成面 = v王駒定義[1].駒面;
                         } else {
-                            v定義行 = v駒名を[0] + ": " + v標駒名称 + "王 [1+0]";
+                            v定義行 = v駒名連[0] + ": " + v標駒名称 + "王 [1+0]";
                         }
                         a作品.駒定義行.Add(v定義行);
                         if (a作品.駒定義辞書.ContainsKey(v定義行) == false) {
                             a作品.駒定義辞書[v定義行] = v王駒定義;
                         }
                         v駒能 = "*";
-                        if (v駒名を[1] != "玉") {
-                            m = Regex.Match(v駒名を[1], @"^(\w)(\d\d[RLS]?)?");
-                            if (Regex.IsMatch(v駒名を[1], "跳|駆")) {
-                                v駒名を[1] = m.Groups[1].Value;
+                        if (v駒名連[1] != "玉") {
+                            m = Regex.Match(v駒名連[1], @"^(\w)(\d\d[RLS]?)?");
+                            if (Regex.IsMatch(v駒名連[1], "跳|駆")) {
+                                v駒名連[1] = m.Groups[1].Value;
                                 v駒能 = m.Groups[2].Value;
                             }
-                            if (駒名駒面辞書.ContainsValue(v駒名を[1]) == false) {
+                            if (駒名駒面辞書.ContainsValue(v駒名連[1]) == false) {
                                 throw new Exception("★異王（○／□）解析失敗...\r\n" + a作品.ルール条件手数行);
                             }
                         }
-                        Cls駒基礎[] v玉駒定義 = 駒王2定義(a作品, v駒名を[1], v駒能);
-                        a作品.受王面 = v駒名を[1];
+                        Cls駒基礎[] v玉駒定義 = 駒王2定義(a作品, v駒名連[1], v駒能);
+                        a作品.受王面 = v駒名連[1];
 
                         string v定義行2 = "";
                         string v受駒名称 = Regex.Replace(v玉駒定義[0].名称, "([A-Za-z0-9)}\\]])$", "$1 ");
                         if (v玉駒定義[0].駒属性.HasFlag(Enm駒属性.成)) {
                             string v成駒名称 = Regex.Replace(v玉駒定義[1].名称, "([A-Za-z0-9)}\\]])$", "$1 ");
-                            v定義行2 = v駒名を[1] + ": " + v受駒名称 + "王 >> " + v玉駒定義[1].駒面 + ": " + v成駒名称 + "王 [0+1]";
+                            v定義行2 = v駒名連[1] + ": " + v受駒名称 + "王 >> " + v玉駒定義[1].駒面 + ": " + v成駒名称 + "王 [0+1]";
                             a作品.受成面 = v玉駒定義[1].駒面;
                         } else {
-                            v定義行2 = v駒名を[1] + ": " + v受駒名称 + "王 [0+1]";
+                            v定義行2 = v駒名連[1] + ": " + v受駒名称 + "王 [0+1]";
                         }
                         a作品.駒定義行.Add(v定義行2);
                         if (a作品.駒定義辞書.ContainsKey(v定義行2) == false) {
@@ -1455,16 +1455,16 @@ namespace FmView3 {
                     {"飛", 2}, {"角", 2}, {"金", 4}, {"銀", 4}, {"桂", 4}, {"香", 4}, {"歩", 18}
                 };
             foreach (string v盤面行 in a盤面行) {
-                string a作業行 = Regex.Replace(v盤面行, @"[ v~_・]", "");
-                while (a作業行 != "") {
-                    if (Regex.IsMatch(a作業行, @"^[n+]")) {
-                        a作業行 = a作業行.Substring(2);
+                string v作業行 = Regex.Replace(v盤面行, @"[ v~_・]", "");
+                while (v作業行 != "") {
+                    if (Regex.IsMatch(v作業行, @"^[n+]")) {
+                        v作業行 = v作業行.Substring(2);
                     } else {
-                        string v駒 = Cls作品.元駒面(a作業行.Substring(0, 1));
+                        string v駒 = Cls作品.元駒面(v作業行.Substring(0, 1));
                         if (v持駒辞書.ContainsKey(v駒)) {
                             --v持駒辞書[v駒];
                         }
-                        a作業行 = a作業行.Substring(1);
+                        v作業行 = v作業行.Substring(1);
                     }
                 }
             }
@@ -1549,7 +1549,7 @@ namespace FmView3 {
             int v受手数 = 0;
             int v逆算手数 = 0;
             string v規則 = "";
-            string v逆規規 = "";
+            string v逆規則 = "";
             string v条件 = "";
             string v後置条 = "";
             string v残余 = a入力行;
@@ -1568,7 +1568,7 @@ namespace FmView3 {
             //	逆算ルール処理
             m = Regex.Match(v残余, Re逆算ルール, RegexOptions.IgnoreCase);
             if (m.Success) {
-                v逆規規 = m.Value;
+                v逆規則 = m.Value;
                 v残余 = Regex.Replace(v残余, m.Value, "");
                 v逆算手数 = v攻手数;
                 m = Regex.Match(v残余, Re手数);
@@ -1627,7 +1627,7 @@ namespace FmView3 {
             a作品.第2指定手数 = v受手数;
             a作品.指定逆算手数 = v逆算手数;
             a作品.ルール = v規則;
-            a作品.逆算ルール = v逆規規;
+            a作品.逆算ルール = v逆規則;
             a作品.条件 = v条件;
             a作品.後置条件 = v後置条;
             return true;
