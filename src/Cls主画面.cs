@@ -422,8 +422,7 @@ namespace FmView3 {
 
       停止釦_Click(sender, e);
 
-      string 問文="";
-      問文=Stc主制御.先頭問文取得();
+      string 問文=Stc主制御.先頭問文取得();
       if (問文=="" || MessageBox.Show(
         問文,
         "FmView3",
@@ -764,15 +763,13 @@ namespace FmView3 {
           }
         }
 
-        Size 板周は=new Size(Min(瞬間巾, 画面巾), Min(瞬間高, 画面高));
+        Size 板周=new Size(Min(瞬間巾, 画面巾), Min(瞬間高, 画面高));
 
-        ClientSize=new Size(板周は.Width, 板周は.Height+釦帯.Height+状態帯.Height);
+        ClientSize=new Size(板周.Width, 板周.Height+釦帯.Height+状態帯.Height);
 
-        描画板.Size=板周は;
+        描画板.Size=板周;
 
-        Size 画図=new Size(描画域巾, 描画域高);
-
-        描画域.Size=画図;
+        描画域.Size=new Size(描画域巾, 描画域高);
 
       }
 

@@ -69,17 +69,17 @@ namespace FmView3 {
 
         private void 適用釦_Click(object sender, EventArgs e) {
             Font f = Cls基本環境.字母生成("{" + 駒面字母文字列.Text + "}");
-            Boolean bb = Stc主制御.基本環境.字母設定(f, "駒面字母");
+            Boolean b駒面字母変更 = Stc主制御.基本環境.字母設定(f, "駒面字母");
 
             f = Cls基本環境.字母生成("{" + 王格字母文字列.Text + "}");
-            Boolean bbb = Stc主制御.基本環境.字母設定(f, "王格字母");
+            Boolean b王格字母変更 = Stc主制御.基本環境.字母設定(f, "王格字母");
 
             f = Cls基本環境.字母生成("{" + 語文字母文字列.Text + "}");
-            Boolean bbbb = Stc主制御.基本環境.字母設定(f, "語文字母");
+            Boolean b語文字母変更 = Stc主制御.基本環境.字母設定(f, "語文字母");
 
             f = Cls基本環境.字母生成("{" + 筋段字母文字列.Text + "}");
-            Boolean bbbbb = Stc主制御.基本環境.字母設定(f, "筋段字母");
-            if (bb || bbb || bbbb || bbbbb) {
+            Boolean b筋段字母変更 = Stc主制御.基本環境.字母設定(f, "筋段字母");
+            if (b駒面字母変更 || b王格字母変更 || b語文字母変更 || b筋段字母変更) {
                 Stc主制御.従属環境 = new Cls従属環境(Stc主制御.基本環境);
                 字母変更(this, new EventArgs());
                 字母変更Q = true;
