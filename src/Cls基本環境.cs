@@ -8,9 +8,9 @@ using System.Reflection;
 using static FmView3.Utl;
 
 namespace FmView3 {
-// CSDU161 項目→先に名称を合わせた。
-//         後で設定値を総て判定する必要があり、関連→名称となる。
-//         その為、基本環境の cls は項目とし、生成する System.Drawing.Font は字母とした。
+// 項目→先に名称を合わせた。
+// 後で設定値を総て判定する必要があり、関連→名称となる。
+// その為、基本環境の cls は項目とし、生成する System.Drawing.Font は字母とした。
 internal class Cls基本環境 {
     private static Dictionary<string, string> 項目名辞書 { get; set; } = new Dictionary<string, string>() {
         {"駒面字母", "駒面フォント"}, {"王格字母", "王冠フォント"}, {"語文字母", "タイトルフォント"}, {"筋段字母", "筋・段文字フォント"}, {"開始平位置", "開始横位置"},
@@ -27,7 +27,6 @@ internal class Cls基本環境 {
         foreach (var kvp in 項目名辞書) { プロパティ名辞書.Add(kvp.Value, kvp.Key); }
     }
 
-    // CXbug322
     private static string 設定ファイルパス { get; set; } = FMVIEW3_DIR + "FmView3.ini";
     private static List<string> 生データ列 { get; set; } = new List<string>();
     private static string 設定時刻印 { get; set; } = "";
@@ -178,12 +177,12 @@ internal class Cls基本環境 {
                     Type t = pi.PropertyType;
                     if (t == typeof(Font)) { pi.SetValue(this, 字母生成(v要素[1]), null); }
                     else if (t == typeof(int)) { pi.SetValue(this, int.Parse(v要素[1]), null); }
-                    else if (t == typeof(float)) { pi.SetValue(this, float.Parse(v要素[1]), null); }  // CS15m
+                    else if (t == typeof(float)) { pi.SetValue(this, float.Parse(v要素[1]), null); }
                     else if (t == typeof(Color)) { pi.SetValue(this, 色生成(v要素[1]), null); }
-                    else if (t == typeof(string)) { pi.SetValue(this, v要素[1], null); }  // CS4bug
+                    else if (t == typeof(string)) { pi.SetValue(this, v要素[1], null); }
                     else if (t == typeof(Enm棋譜形式)) { pi.SetValue(this, 棋譜形式生成(v要素[1]), null); }
                 } catch (Exception ex) {
-                    Utl.WarningBox(ex.Message + "\n「" + v要素[0] + "」"); // tk8bug
+                    Utl.WarningBox(ex.Message + "\n「" + v要素[0] + "」");
                     生データ列[i] = "#?" + tx;
                     flg = true;
                 }

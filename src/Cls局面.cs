@@ -6,9 +6,6 @@ using static FmView3.Utl;
 
 namespace FmView3 {
 
-// CSDU17）
-// CSDU25) 局面クラスについて、非リスト形式の見直し
-
 // Cls局面()
 internal class Cls局面 {
     public int 進行 { get; } = -1;

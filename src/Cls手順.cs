@@ -3,8 +3,6 @@ using System.Linq;
 
 namespace FmView3 {
 
-// CSDU24e) リストの表現を減らす努力をした。
-
 // Cls手順(string aタイトル="") 
 internal class Cls手順 {
     public string タイトル { get; set; }
