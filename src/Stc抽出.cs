@@ -159,7 +159,7 @@ namespace FmView3 {
             }
         }
 
-        //	FAIRY Board ファイル抽出ルーチン群
+        //	ｆｍ-DBファイル抽出ルーチン群
         //
         static List<Cls作品> Fdb作品抽出(List<string> a文書) {
             //	あらかじめ文頭の説明部分を削除しておけば..
