@@ -239,10 +239,10 @@ internal class Cls基本環境 {
             // 系統指定:R:G:B
             int a = 255;
             if (ma.Groups[2].Value.Length >= 1) { a = int.Parse(ma.Groups[2].Value); }
-            int b = int.Parse(ma.Groups[3].Value);
-            int c = int.Parse(ma.Groups[4].Value);
-            int d = int.Parse(ma.Groups[5].Value);
-            cl = Color.FromArgb(a, b, c, d);
+            int r = int.Parse(ma.Groups[3].Value);
+            int g = int.Parse(ma.Groups[4].Value);
+            int b = int.Parse(ma.Groups[5].Value);
+            cl = Color.FromArgb(a, r, g, b);
 
         } else if (a色指定.ToLower().StartsWith("0x")) {
             cl = Color.FromArgb(Convert.ToInt32(a色指定, 16));
