@@ -692,23 +692,23 @@ namespace FmView3 {
 
       撮影釦.Enabled=true;
 
-      前図釦.Enabled=(Stc主制御.作品数+Stc主制御.手順数==2?false:true);
-      次図釦.Enabled=(Stc主制御.作品数+Stc主制御.手順数==2?false:true);
+      前図釦.Enabled=Stc主制御.作品数+Stc主制御.手順数!=2;
+      次図釦.Enabled=Stc主制御.作品数+Stc主制御.手順数!=2;
 
       始図釦.Enabled=false;
       戻る釦.Enabled=false;
 
       停止釦.Enabled=false;
-      進む釦.Enabled=(Stc主制御.表示中作品.局面連.Count==1?false:true);
-      自動釦.Enabled=(Stc主制御.表示中作品.局面連.Count==1?false:true);
-      終図釦.Enabled=(Stc主制御.表示中作品.局面連.Count==1?false:true);
+      進む釦.Enabled=Stc主制御.表示中作品.局面連.Count!=1;
+      自動釦.Enabled=Stc主制御.表示中作品.局面連.Count!=1;
+      終図釦.Enabled=Stc主制御.表示中作品.局面連.Count!=1;
 
-      指図釦.Enabled=(Stc主制御.表示中作品.局面連.Count==1?false:true);
+      指図釦.Enabled=Stc主制御.表示中作品.局面連.Count!=1;
 
       速く釦.Enabled=false;
       遅く釦.Enabled=false;
 
-      受方持駒表示項.Enabled=(Stc主制御.表示中作品.標準駒組Q?true:false);
+      受方持駒表示項.Enabled=Stc主制御.表示中作品.標準駒組Q;
       受方持駒表示項.Checked=false;
       総括字母項.Enabled=true;
 
